@@ -7,7 +7,6 @@ using System.Resources;
 using System.Threading;
 using System.Globalization;
 using System.Text;
-using RalveLia.Properties;
 
 namespace RalveLia
 {

@@ -1,5 +1,4 @@
 using System;
-using RalveLia.Properties;
 
 namespace RalveLia
 {

@@ -176,7 +176,7 @@ namespace RalveLia
             this.MinimumSize = new Size(600, cRowHeight);
 
             m_unboundCheckBox = new CheckBox();
-            m_unboundCheckBox.CheckStateChanged +=
+            m_unboundCheckBox.CheckedChanged +=
                 new EventHandler(UnboundDataEditCheckBox_CheckStateChanged);
         }
 

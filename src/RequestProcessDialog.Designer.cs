@@ -13,6 +13,12 @@ namespace RalveLia
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            // The callers dispose the dialog while it is shown; it is closed first, because
+            // Mono leaves the owner disabled when a modal dialog is only disposed.
+            if (disposing && Modal)
+            {
+                Close();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -63,15 +63,4 @@ namespace RalveLia
     {
         internal System.Windows.Forms.Label lblErrorMessage = new System.Windows.Forms.Label();
     }
-
-    internal class LogFormController : BaseFormController<LogForm>
-    {
-        public event EventHandler LogFormClosed;
-        public event EventHandler<TransactionEventArgs> DeleteTransaction;
-        public void ShowNewTransaction() { throw new NotImplementedException(); }
-    }
-
-    internal class LogForm : BaseForm<LogFormController>
-    {
-    }
 }

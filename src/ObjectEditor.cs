@@ -955,6 +955,7 @@ namespace RalveLia
             if (m_isEditable)
             {
                 c.ValueChanged += new EventHandler(Numeric_ValueChanged);
+                c.Leave += new EventHandler(Numeric_Leave);
                 if (o != null)
                     Numeric_ValueChanged(c, null);
             }
@@ -1203,6 +1204,18 @@ namespace RalveLia
             NumericUpDown control = (NumericUpDown)sender;
             Tag tag = (Tag)control.Tag;
             tag.SetValue(ref m_object, control.Value);           
+        }
+
+        /// <summary>
+        /// Mono's NumericUpDown keeps typed digits in its text until Enter is pressed; leaving
+        /// the box commits them.
+        /// </summary>
+        private void Numeric_Leave(object sender, EventArgs e)
+        {
+            NumericUpDown control = (NumericUpDown)sender;
+            decimal value;
+            if (decimal.TryParse(control.Text, out value) && value >= control.Minimum && value <= control.Maximum)
+                control.Value = value;
         }
 
         private void DefaultControl_TextChanged(object sender, EventArgs e)

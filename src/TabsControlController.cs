@@ -358,7 +358,9 @@ namespace RalveLia
             int index = m_control.txtRaw.Text.IndexOf("\n\n");
             if (index > 0)
             {
-                m_rawHeaders = m_control.txtRaw.Text.Substring(0, index);
+                // The headers keep their last line break, so that SetRawText puts the blank line
+                // back.
+                m_rawHeaders = m_control.txtRaw.Text.Substring(0, index + 1);
             }
         }
 

@@ -1,5 +1,7 @@
 using System;
-using System.Linq;
+using System.IO;
+using System.Net;
+using System.Text;
 using System.Threading;
 using RalveLia.Framework;
 using Xunit;
@@ -15,27 +17,159 @@ namespace RalveLia.Tests
             m_service = service;
         }
 
-        [Fact]
-        public void LoadsAndSends()
+        private ProxyAssembly Load()
         {
             string wsdl;
-            ProxyAssembly assembly = new ProxyBuilder(m_service.WsdlUri()).BuildAssembly(out wsdl);
-            ProxyMethod add = assembly.GetMethod("Add", "CalculatorSoap");
-            ProxyMethodParameters parameters = add.GetParameters();
-            Assert.Equal(new[] { "a", "b" }, parameters.Names);
-            Assert.Equal(typeof(string), parameters.UnboundTypes[0]);
-            Assert.Equal(typeof(int), parameters.RealTypes[0]);
-            string headers, soap;
-            add.GetRawDataForSpecifiedParameters(new object[] { "2", "3" }, out headers, out soap);
-            Console.WriteLine(headers + "\n" + soap);
+            return new ProxyBuilder(m_service.WsdlUri()).BuildAssembly(out wsdl);
+        }
+
+        /// <summary>
+        /// Sends and waits for InvokeFinished.
+        /// </summary>
+        private static ProxyMethodInvokeFinishedArgs Send(ProxyMethod method, Action invoke)
+        {
             ProxyMethodInvokeFinishedArgs result = null;
             ManualResetEvent done = new ManualResetEvent(false);
-            add.InvokeFinished += (s, e) => { result = e; done.Set(); };
-            add.Invoke(new object[] { "2", "3" });
-            Assert.True(done.WaitOne(20000));
-            Assert.Null(result.WebException);
-            Console.WriteLine(result.Result.HttpRequestHeaders + "\n" + result.Result.SoapResponseMessage + "\n" + result.Result.HttpResponseHeaders);
-            Assert.Equal("5", ((object[])result.Result.ResponseObject)[0]);
+            EventHandler<ProxyMethodInvokeFinishedArgs> handler = (s, e) => { result = e; done.Set(); };
+            method.InvokeFinished += handler;
+            invoke();
+            Assert.True(done.WaitOne(30000));
+            method.InvokeFinished -= handler;
+            return result;
+        }
+
+        [Fact]
+        public void ComposesLooseParametersAndTheirRequest()
+        {
+            ProxyMethod add = Load().GetMethod("Add", "CalculatorSoap");
+            ProxyMethodParameters parameters = add.GetParameters();
+            Assert.Equal(new[] { "a", "b" }, parameters.Names);
+            Assert.Equal(new[] { typeof(string), typeof(string) }, parameters.UnboundTypes);
+            Assert.Equal(new[] { typeof(int), typeof(int) }, parameters.RealTypes);
+            Assert.NotSame(parameters.Values, add.GetParameters().Values);
+
+            // Any text goes into the message as it is.
+            string headers, soap;
+            add.GetRawDataForSpecifiedParameters(new object[] { "2", "x" }, out headers, out soap);
+            Assert.StartsWith("POST /calculator HTTP/1.1\r\n", headers);
+            Assert.Contains("SOAPAction: \"http://ralvelia.test/calculator/Add\"\r\n", headers);
+            Assert.EndsWith("\r\n", headers);
+            Assert.Contains("<a>2</a><b>x</b>", soap);
+        }
+
+        [Fact]
+        public void SendsValuesAndRawText()
+        {
+            ProxyMethod add = Load().GetMethod("Add", "CalculatorSoap");
+            ProxyMethodInvokeFinishedArgs reply = Send(add, () => add.Invoke(new object[] { "2", "3" }));
+            Assert.Equal(SoapExceptionStatus.None, reply.SoapExceptionStatus);
+            Assert.Equal(new object[] { "5" }, (object[])reply.Result.ResponseObject);
+            Assert.Contains("<AddResult>5</AddResult>", reply.Result.SoapResponseMessage);
+            Assert.StartsWith("HTTP/1.1 200 OK", reply.Result.HttpResponseHeaders);
+
+            // Text edited by hand reaches the service unchanged.
+            string headers, soap;
+            add.GetRawDataForSpecifiedParameters(new object[] { "2", "3" }, out headers, out soap);
+            soap = soap.Replace("<a>2</a>", "<a>\n  40\n</a>");
+            reply = Send(add, () => add.Invoke(headers, soap));
+            Assert.Equal(soap, reply.Result.SoapRequestMessage);
+            Assert.Equal(new object[] { "43" }, (object[])reply.Result.ResponseObject);
+        }
+
+        [Fact]
+        public void SendsArraysAndHeaders()
+        {
+            ProxyMethod process = Load().GetMethod("ProcessItems", "CalculatorSoap");
+            object header = process.Headers.HeaderValues[0];
+            header.GetType().GetField("Prefix").SetValue(header, "x-");
+            ProxyMethodParameters parameters = process.GetParameters();
+            Type itemType = parameters.RealTypes[0].GetElementType();
+            Array items = Array.CreateInstance(itemType, 2);
+            for (int i = 0; i < 2; i++)
+            {
+                object item;
+                ObjectInitializer.Initialize(itemType, out item);
+                itemType.GetField("Name").SetValue(item, "n" + i);
+                itemType.GetField("Quantity").SetValue(item, (i + 1).ToString());
+                itemType.GetField("Color").SetValue(item, "Blue");
+                itemType.GetField("Date").SetValue(item, "2024-02-28");
+                items.SetValue(item, i);
+            }
+            process.Headers.SetHeaderValues();
+
+            ProxyMethodInvokeFinishedArgs reply = Send(process, () => process.Invoke(new object[] { items }));
+            Array result = (Array)((object[])reply.Result.ResponseObject)[0];
+            Assert.Equal(2, result.Length);
+            object second = result.GetValue(1);
+            Assert.Equal("x-n1", itemType.GetField("Name").GetValue(second));
+            Assert.Equal("4", itemType.GetField("Quantity").GetValue(second));
+            Assert.Equal("Red", itemType.GetField("Color").GetValue(second));
+            Assert.Equal("2024-02-29", itemType.GetField("Date").GetValue(second));
+        }
+
+        [Fact]
+        public void TellsFaultsMalformedRepliesAndTransportErrors()
+        {
+            ProxyAssembly assembly = Load();
+            ProxyMethod divide = assembly.GetMethod("Divide", "CalculatorSoap");
+            ProxyMethodInvokeFinishedArgs reply = Send(divide, () => divide.Invoke(new object[] { "1", "0" }));
+            Assert.Equal(SoapExceptionStatus.Fault, reply.SoapExceptionStatus);
+            Assert.Equal("Client", ((object[])reply.Result.ResponseObject)[1]);
+            Assert.Equal("Division by zero", ((object[])reply.Result.ResponseObject)[2]);
+
+            // Text that is not XML is refused by the service with 400.
+            reply = Send(divide, () => divide.Invoke("POST /calculator HTTP/1.1\nContent-Type: text/xml\n", "not xml"));
+            Assert.Equal(HttpStatusCode.BadRequest, ((HttpWebResponse)reply.WebException.Response).StatusCode);
+
+            // A reply that is not SOAP is malformed.
+            using (HttpListener listener = new HttpListener())
+            {
+                string url = string.Format("http://127.0.0.1:{0}/other/", m_service.Port + 1);
+                listener.Prefixes.Add(url);
+                listener.Start();
+                listener.BeginGetContext(ar =>
+                {
+                    HttpListenerContext context = listener.EndGetContext(ar);
+                    byte[] page = Encoding.UTF8.GetBytes("<html>not soap</html>");
+                    context.Response.ContentType = "text/html";
+                    context.Response.OutputStream.Write(page, 0, page.Length);
+                    context.Response.Close();
+                }, null);
+                SetUrl(divide, url);
+                reply = Send(divide, () => divide.Invoke(new object[] { "1", "1" }));
+                Assert.Equal(SoapExceptionStatus.Malformed, reply.SoapExceptionStatus);
+                Assert.Equal("<html>not soap</html>", reply.Result.SoapResponseMessage);
+            }
+
+            // Nothing listens there any more.
+            reply = Send(divide, () => divide.Invoke(new object[] { "1", "1" }));
+            Assert.Equal(WebExceptionStatus.ConnectFailure, reply.WebException.Status);
+        }
+
+        [Fact]
+        public void AbortAndTimeoutEndTheCall()
+        {
+            ProxyMethod wait = Load().GetMethod("Wait", "CalculatorSoap");
+            ProxyMethodInvokeFinishedArgs reply = Send(wait, () =>
+            {
+                wait.Invoke(new object[] { "20" });
+                Thread.Sleep(500);
+                wait.Abort();
+            });
+            Assert.Equal(WebExceptionStatus.RequestCanceled, reply.WebException.Status);
+
+            wait.Timeout = 1000;
+            reply = Send(wait, () => wait.Invoke(new object[] { "20" }));
+            Assert.Equal(WebExceptionStatus.Timeout, reply.WebException.Status);
+        }
+
+        /// <summary>
+        /// Points the proxy of a method elsewhere.
+        /// </summary>
+        private static void SetUrl(ProxyMethod method, string url)
+        {
+            object proxy = typeof(ProxyMethod).GetField("m_proxy", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(method);
+            ((System.Web.Services.Protocols.WebClientProtocol)proxy).Url = url;
         }
     }
 }

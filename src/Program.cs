@@ -50,6 +50,7 @@ namespace RalveLia
             // Any argument counts, even ones the parser rejected.
             m_mainForm.OpenedWithArguments = args.Length > 0;
             m_mainForm.Controller.CommandLineParameters = commandLineParamters;
+            m_mainForm.Controller.Culutre = commandLineParamters.Culture;
 
             // An exception escaping the message loop is shown and logged, and the program then
             // ends normally.

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -55,6 +56,49 @@ namespace RalveLia.Tests
             Assert.Contains("SOAPAction: \"http://ralvelia.test/calculator/Add\"\r\n", headers);
             Assert.EndsWith("\r\n", headers);
             Assert.Contains("<a>2</a><b>x</b>", soap);
+        }
+
+        [Fact]
+        public void DeclaresSimpleMembersAsTextMarkedWithTheirRealType()
+        {
+            ProxyMethod process = Load().GetMethod("ProcessItems", "CalculatorSoap");
+            Type itemType = process.GetParameters().RealTypes[0].GetElementType();
+            Assert.Equal(itemType.MakeArrayType(), process.GetParameters().UnboundTypes[0]);
+            string[][] members = itemType.GetFields().Select(f => new[] { f.Name, f.FieldType.Name,
+                f.GetCustomAttributes(typeof(RealTypeAttribute), false).Cast<RealTypeAttribute>().Select(a => a.TypeName).SingleOrDefault() }).ToArray();
+            Assert.Equal(new[]
+            {
+                new[] { "Name", "String", null },
+                new[] { "Quantity", "String", "System.Int32" },
+                new[] { "Color", "String", "WebServiceProxy.Color" },
+                new[] { "Date", "String", "System.DateTime" },
+            }, members);
+            Assert.True(itemType.Assembly.GetType("WebServiceProxy.Color").IsEnum);
+
+            // A copy shares nothing that an edit could change.
+            object item;
+            ObjectInitializer.Initialize(itemType, out item);
+            Array items = Array.CreateInstance(itemType, 1);
+            items.SetValue(item, 0);
+            ProxyMethodParameters parameters = process.GetParameters();
+            parameters.Values[0] = items;
+            object copy;
+            ObjectInitializer.Clone(parameters, out copy);
+            object copiedItem = ((Array)((ProxyMethodParameters)copy).Values[0]).GetValue(0);
+            itemType.GetField("Name").SetValue(copiedItem, "changed");
+            Assert.Equal("", itemType.GetField("Name").GetValue(item));
+            Assert.Same(parameters.RealTypes[0], ((ProxyMethodParameters)copy).RealTypes[0]);
+        }
+
+        [Fact]
+        public void RefusesMissingFilesAndDocumentsThatAreNoWsdl()
+        {
+            string wsdl;
+            Assert.Throws<FileNotFoundException>(() => new ProxyBuilder(new Uri("/nonexistent/dir/x.wsdl")).BuildAssembly(out wsdl));
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<html><body>no wsdl</body></html>");
+            Assert.Throws<InvalidOperationException>(() => new ProxyBuilder(new Uri(file)).BuildAssembly(out wsdl));
+            File.Delete(file);
         }
 
         [Fact]

@@ -806,10 +806,10 @@ namespace RalveLia
         private void Controller_CancelRequestEvent(object sender, EventArgs e)
         {
             // if the thread is running, them perform this actions.
-            if (thread.ThreadState == System.Threading.ThreadState.Running)
+            if (thread.IsAlive)
             {
-                // Only a thread in the Running state is aborted. In any other state, cancelling
-                // does nothing here.
+                // A thread that is still loading is aborted, also while it waits for the network
+                // (Mono reports that wait as WaitSleepJoin, not Running). A finished thread is left.
                 thread.Abort();
                 // Puts back the WSDL text from before the aborted load, so the discard-changes
                 // prompts still reflect the last document that finished loading.

@@ -6,6 +6,7 @@ using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Web.Services.Description;
 using System.Xml;
 using System.Xml.Schema;
@@ -129,12 +130,22 @@ namespace RalveLia.Framework
                 if (request is HttpWebRequest)
                     ((HttpWebRequest)request).ReadWriteTimeout = m_timeout;
 
-                using (WebResponse response = request.GetResponse())
-                using (Stream stream = response.GetResponseStream())
-                using (MemoryStream buffer = new MemoryStream())
+                try
                 {
-                    stream.CopyTo(buffer);
-                    data = buffer.ToArray();
+                    using (WebResponse response = request.GetResponse())
+                    using (Stream stream = response.GetResponseStream())
+                    using (MemoryStream buffer = new MemoryStream())
+                    {
+                        stream.CopyTo(buffer);
+                        data = buffer.ToArray();
+                    }
+                }
+                catch (WebException) when ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) != 0)
+                {
+                    // A cancelled load (its thread aborted) ends as the abort, not as a network
+                    // failure.
+                    Thread.CurrentThread.Abort();
+                    throw;
                 }
             }
 

@@ -178,9 +178,8 @@ namespace RalveLia
 
         internal bool IsLockGui
         {
-            // This depends only on whether any arguments were given, not on the "--lock-gui"
-            // value: any non-empty, valid command line locks the GUI.
-            get { return !m_isEmpty; }
+            // True only when "--lock-gui" is given the value "true", in any letter case.
+            get { return string.Equals(m_lockGui, "true", StringComparison.OrdinalIgnoreCase); }
         }
 
         #region public method

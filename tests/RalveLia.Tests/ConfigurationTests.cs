@@ -12,6 +12,7 @@ namespace RalveLia.Tests
             CommunicationConfiguration oldCommunication = new CommunicationConfiguration();
             WSDLConfiguration oldWsdl = new WSDLConfiguration();
             SoapRequestConfiguration oldRequest = new SoapRequestConfiguration();
+            string logFile = Settings.Default.logFile;
             try
             {
                 CommunicationConfiguration communication = new CommunicationConfiguration();
@@ -52,6 +53,9 @@ namespace RalveLia.Tests
                 request = new SoapRequestConfiguration();
                 Assert.Equal("su sp sd", Join(request.NetworkCredential));
                 Assert.Equal(AuthenticationType.NTLM, request.AuthenticationType);
+
+                // Saving keeps the settings that were not changed.
+                Assert.Equal(logFile, Settings.Default.logFile);
             }
             finally
             {

@@ -25,16 +25,6 @@ namespace RalveLia
             set { labelErrorMessage.Text = value; }
         }
 
-        /// <summary>
-        /// The callers close the progress dialog just before showing this one; under Mono the
-        /// pending end of that dialog would end this one at once, so it is handled first.
-        /// </summary>
-        protected override void OnLoad(EventArgs e)
-        {
-            Application.DoEvents();
-            base.OnLoad(e);
-        }
-
         private void ButtonOK_Click(object sender, EventArgs e)
         {
             if (requestSettings.Controller.Validate())

@@ -13,11 +13,13 @@ namespace RalveLia
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            // The callers dispose the dialog while it is shown; it is closed first, because
-            // Mono leaves the owner disabled when a modal dialog is only disposed.
+            // The callers dispose the dialog while its modal loop still runs, which breaks
+            // Mono's modal loops (the owner stays disabled, the next dialog ends at once): the
+            // dialog is then only closed, and released with the program.
             if (disposing && Modal)
             {
                 Close();
+                return;
             }
             if (disposing && (components != null))
             {

@@ -18,6 +18,15 @@ namespace RalveLia
             btnCancel.Visible = !hideCancelButton;
         }
 
+        /// <summary>
+        /// Stops counting once the dialog is closed, however it is closed.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            timer.Stop();
+            base.OnFormClosed(e);
+        }
+
         private void Timer_Tick(object sender, EventArgs e)
         {
             m_controller.IncreaseElapsedSeconds();

@@ -149,9 +149,6 @@ namespace RalveLia.Framework
                 }
             }
 
-            XmlReaderSettings settings = new XmlReaderSettings();
-            settings.DtdProcessing = DtdProcessing.Ignore;
-            settings.XmlResolver = null;
             using (XmlTextReader reader = new XmlTextReader(new MemoryStream(data)))
             {
                 reader.DtdProcessing = DtdProcessing.Ignore;

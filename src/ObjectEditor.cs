@@ -249,6 +249,8 @@ namespace RalveLia
                 //
                 foreach (Control c in m_controlList)
                     c.ResumeLayout((c is TableLayoutPanel));
+                // Mono sizes the auto-sized row panels only when the editor itself lays out.
+                this.PerformLayout();
 
                 this.AutoScroll = true;
                 if (m_unboundCheckBox != null) m_unboundCheckBox.Enabled = true;

@@ -176,6 +176,8 @@ namespace RalveLia
             this.MinimumSize = new Size(600, cRowHeight);
 
             m_unboundCheckBox = new CheckBox();
+            // CheckedChanged, because Mono raises CheckStateChanged only for clicks, not when
+            // Checked is set by code.
             m_unboundCheckBox.CheckedChanged +=
                 new EventHandler(UnboundDataEditCheckBox_CheckStateChanged);
         }

@@ -1043,8 +1043,10 @@ namespace RalveLia
         /// </summary>
         internal void SendRequest()
         {
-            // before sending the request, automatically trying to update raw and formatted tabs.
-            UpdateRawFormattedBrowserTabs();
+            // before sending the request, automatically trying to update raw and formatted tabs,
+            // unless their text was edited: that text is sent as typed.
+            if (!m_requestTabController.IsFreeEditDirty)
+                UpdateRawFormattedBrowserTabs();
 
             // copying selected node.
             m_sendedNode = m_methodTree.SelectedNode;

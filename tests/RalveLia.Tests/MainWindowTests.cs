@@ -106,6 +106,14 @@ namespace RalveLia.Tests
                 form.Controller.ResetRequest();
                 Assert.Equal(new object[] { "0", "0" }, ((ProxyMethodParameters)form.requestTabs.Controller.FormObject).Values);
 
+                // Raw text edited by hand is sent as typed.
+                form.requestTabs.tabControl.SelectedTab = form.requestTabs.rawTab;
+                form.requestTabs.txtRaw.Text = form.requestTabs.txtRaw.Text.Replace("<b>0</b>", "<b>7</b>");
+                form.Controller.SendRequest();
+                WaitFor(() => add.Nodes.Count == 2);
+                Assert.Contains("<AddResult>7</AddResult>", form.responseTabs.Controller.RawSoapMessage);
+                form.Controller.DeleteSelectedTransaction(form.treeView.SelectedNode);
+
                 // Removing a transaction by its number (the log dialog's delete) fixes the count.
                 MainFormController.TransactionHistory.Remove(first);
                 form.Controller.MethodTree.RemoveTransactionNode(first.ID);

@@ -12,7 +12,6 @@ namespace RalveLia
         private readonly DateTime m_dateTime;
         private readonly string m_operationName;
         private readonly string m_bindingName;
-        private readonly Uri m_wsdlUri;
         private readonly string m_serviceName;
         private readonly TransactionEditMode m_transactionEditMode;
         private string m_httpRequestHeaders;
@@ -25,14 +24,13 @@ namespace RalveLia
         private bool m_isSoapMalformed;
         private SoapExceptionStatus m_soapStatus;
 
-        internal Transaction(int id, string operationName, string bindingName, Uri wsdlUri,
-            string serviceName, TransactionEditMode transactionEditMode)
+        internal Transaction(int id, string operationName, string bindingName, string serviceName,
+            TransactionEditMode transactionEditMode)
         {
             m_id = id;
             m_dateTime = System.DateTime.Now;
             m_operationName = operationName;
             m_bindingName = bindingName;
-            m_wsdlUri = wsdlUri;
             m_serviceName = serviceName;
             m_transactionEditMode = transactionEditMode;
         }
@@ -63,11 +61,6 @@ namespace RalveLia
         public string BindingName
         {
             get { return m_bindingName; }
-        }
-
-        public Uri WsdlUri
-        {
-            get { return m_wsdlUri; }
         }
 
         public string ServiceName

@@ -26,8 +26,8 @@ namespace RalveLia
         public Transaction Add(Operation operation, string bindingName, Uri wsdlUri, string serviceName,
             TransactionEditMode transactionEditMode)
         {
-            Transaction transaction = new Transaction(++m_lastID, operation.Name, bindingName, wsdlUri,
-                serviceName, transactionEditMode);
+            Transaction transaction = new Transaction(++m_lastID, operation.Name, bindingName, serviceName,
+                transactionEditMode);
             m_transactions.Add(transaction);
             return transaction;
         }

@@ -375,7 +375,7 @@ namespace RalveLia
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(ValidateServerCertificate);
 
             // filling the WSDL URL combo box with values from the history.
-            string[] sHistory = Settings.Default.WSDLFileHistory.Split(new char[] { ';' });
+            string[] sHistory = Settings.Default.WSDLFileHistory.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             int nHistory = sHistory.Length;
 
             m_form.wsdlComboBox.Items.AddRange(sHistory);
@@ -647,10 +647,11 @@ namespace RalveLia
             
             httpOptionsForm.StartPosition = FormStartPosition.CenterParent;
            
-            if (httpOptionsForm.ShowDialog(m_form) == DialogResult.OK)
-            {
-                GetHTTPConfigurationSettings();
-            }
+            httpOptionsForm.ShowDialog(m_form);
+
+            // Apply saves the values before Cancel closes the dialog, so they are read back
+            // however it closes.
+            GetHTTPConfigurationSettings();
         }
 
         /// <summary>
@@ -825,8 +826,8 @@ namespace RalveLia
         /// <param name="e">Event's arguments object.</param>
         private void WsdlDialog_Shown(object sender, EventArgs e)
         {
-            // Taken before the worker starts, because BuildAssembly overwrites m_wsdl even when
-            // the load is later cancelled.
+            // Taken before the worker starts, because a load that is cancelled after it stored
+            // its text must put back the text from before it.
             m_oldWsdl = m_wsdl;
             StartLoadWsdl();
         }
@@ -897,9 +898,10 @@ namespace RalveLia
                         })); 
 
 
-                        // The out argument writes straight into m_wsdl from the worker thread. The
-                        // previous value was saved to m_oldWsdl in WsdlDialog_Shown.
-                        if (!BuildAssembly(out m_wsdl))
+                        // The text goes into m_wsdl only when the load succeeds, so a failed load
+                        // keeps the WSDL from before it.
+                        string wsdl;
+                        if (!BuildAssembly(out wsdl))
                         {
                             m_form.Invoke(new CallMethod(() =>
                                 {
@@ -907,7 +909,8 @@ namespace RalveLia
                                 })); 
                         }
                         else
-                        {                            
+                        {
+                            m_wsdl = wsdl;
                             m_wsdlLoadResult = true;
                         }
                     }
@@ -942,9 +945,9 @@ namespace RalveLia
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(wsdlFile);
 
-            // Only the attributes of the document's second child node are read. A document without
-            // it leaves the property grid proxy unchanged.
-            if (doc.ChildNodes[1] == null || doc.ChildNodes[1].Attributes == null)
+            // Only the attributes of the 'definitions' element, the document element, are read.
+            // A document without it leaves the property grid proxy unchanged.
+            if (doc.DocumentElement == null || doc.DocumentElement.Attributes == null)
                 return;
 
             string xmlns = string.Empty;
@@ -959,7 +962,7 @@ namespace RalveLia
             string xmlnsMime = string.Empty;
             string targetNamespace = string.Empty;
 
-            foreach (XmlAttribute attribute in doc.ChildNodes[1].Attributes)
+            foreach (XmlAttribute attribute in doc.DocumentElement.Attributes)
             {
                 switch (attribute.Name)
                 {
@@ -1213,6 +1216,11 @@ namespace RalveLia
         /// <param name="e">The invocation's result arguments.</param>
         private void ProxyMethod_InvokeFinished(object sender, ProxyMethodInvokeFinishedArgs e)
         {
+            // A request that timed out leaves the progress dialog open: its countdown, which has
+            // the same timeout, closes it and reports EC00105.
+            if (e.WebException != null && e.WebException.Status == WebExceptionStatus.Timeout)
+                return;
+
             // The progress dialog is closed on the form's thread before the result is examined.
             // Every branch below therefore runs with the dialog already gone.
             CloseRequestProcessDialog closeDelegate = new CloseRequestProcessDialog(m_requestProcessDialog.Controller.CloseDialog);
@@ -2164,14 +2172,14 @@ namespace RalveLia
             // setting the IgnoreWsdLoad to true temporaly.
             m_isIgnoreWsdlLoad = true;
 
-            // removing and inserting the current item into the wsdl combo box.
-            if (m_form.wsdlComboBox.Items.Count == cNumberOfItemsInWSDLHistory)
-                m_form.wsdlComboBox.Items.RemoveAt(cNumberOfItemsInWSDLHistory - 1);
-
             // A duplicate is removed first, so the entry moves to the top instead of appearing
             // twice.
             if (m_form.wsdlComboBox.Items.Contains(urlOrFile))
                 m_form.wsdlComboBox.Items.Remove(urlOrFile);
+
+            // removing and inserting the current item into the wsdl combo box.
+            if (m_form.wsdlComboBox.Items.Count == cNumberOfItemsInWSDLHistory)
+                m_form.wsdlComboBox.Items.RemoveAt(cNumberOfItemsInWSDLHistory - 1);
 
             m_form.wsdlComboBox.Items.Insert(0, urlOrFile);
             

@@ -207,7 +207,6 @@ namespace RalveLia
             // comboBoxProxySettings
             // 
             this.comboBoxProxySettings.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxProxySettings.ItemHeight = 13;
             this.comboBoxProxySettings.Location = new System.Drawing.Point(122, 19);
             this.comboBoxProxySettings.Name = "comboBoxProxySettings";
             this.comboBoxProxySettings.Size = new System.Drawing.Size(256, 21);

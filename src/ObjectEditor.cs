@@ -1016,7 +1016,7 @@ namespace RalveLia
             c.SuspendLayout();
             c.Margin = new System.Windows.Forms.Padding(0);
             c.Padding = new System.Windows.Forms.Padding(0, 0, cControlWidth / 20, 0);
-            c.Size = new System.Drawing.Size(60, cControlHeight);
+            c.Size = new System.Drawing.Size(60, 30);
             c.Text = Strings.btnAdd;
             c.Tag = tag;
             c.Click += new EventHandler(Add_Click);
@@ -1031,7 +1031,7 @@ namespace RalveLia
             Button c = new Button();
             c.SuspendLayout();
             c.Margin = new System.Windows.Forms.Padding(0, 0, cControlWidth / 20, 0);
-            c.Size = new System.Drawing.Size(60, cControlHeight);
+            c.Size = new System.Drawing.Size(60, 30);
             c.Text = Strings.btnRemove;
             c.Tag = tag;
             c.Click += new EventHandler(Remove_Click);

@@ -284,9 +284,6 @@ namespace RalveLia
             // Sets the field rather than the ReadOnly property, so the editors' own ReadOnly flags
             // are left as they were.
             m_readOnly = false;
-            Headers = transaction.HttpRequestHeaders;
-            SoapMessage = transaction.SoapRequestMessage;
-            BrowserText = transaction.SoapRequestMessage;
 
             object temp = null;
             object tempH = null;
@@ -308,6 +305,11 @@ namespace RalveLia
                     m_control.tabControl.SelectedTab = m_control.rawTab;
                     break;
             }
+            // The texts are set after the tab switch, which rebuilds them from the form when the
+            // form tab is left.
+            Headers = transaction.HttpRequestHeaders;
+            SoapMessage = transaction.SoapRequestMessage;
+            BrowserText = transaction.SoapRequestMessage;
             headers = (ProxyMethodHeaders)tempH;
             return (ProxyMethodParameters)temp;
             #endregion

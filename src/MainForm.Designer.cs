@@ -32,7 +32,6 @@ namespace RalveLia
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.openWsdlToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveWsdlToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.fileToolStripSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -100,18 +99,11 @@ namespace RalveLia
             // fileToolStripMenuItem
             // 
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.openWsdlToolStripMenuItem,
             this.saveWsdlToolStripMenuItem,
             this.fileToolStripSeparator,
             this.exitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Text = "&File";
-            // 
-            // openWsdlToolStripMenuItem
-            // 
-            this.openWsdlToolStripMenuItem.Name = "openWsdlToolStripMenuItem";
-            this.openWsdlToolStripMenuItem.Text = "&Open WSDL...";
-            this.openWsdlToolStripMenuItem.Click += new System.EventHandler(this.ToolStripButton_Browse_Click);
             // 
             // saveWsdlToolStripMenuItem
             // 
@@ -460,7 +452,6 @@ namespace RalveLia
 
         private System.Windows.Forms.MenuStrip menuStrip;
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem openWsdlToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem saveWsdlToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator fileToolStripSeparator;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;

@@ -190,7 +190,6 @@ namespace RalveLia
             this.wsdlComboBox.Name = "wsdlComboBox";
             this.wsdlComboBox.Size = new System.Drawing.Size(400, 25);
             this.wsdlComboBox.SelectedIndexChanged += new System.EventHandler(this.WsdlComboBox_SelectedIndexChanged);
-            this.wsdlComboBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.WsdlComboBox_KeyDown);
             // 
             // toolStripSeparator1
             // 

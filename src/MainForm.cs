@@ -45,15 +45,6 @@ namespace RalveLia
             m_controller.WsdlComboBox_SelectedIndexChanged();
         }
 
-        private void WsdlComboBox_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter)
-            {
-                e.SuppressKeyPress = true;
-                LoadWsdl();
-            }
-        }
-
         private void ToolStripButton_Go_Click(object sender, EventArgs e)
         {
             LoadWsdl();

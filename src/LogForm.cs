@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace RalveLia
 {
     /// <summary>
-    /// The transaction log: lists the transactions of the session and shows the selected one's
-    /// request and reply. Every user action is handed to the LogFormController.
+    /// The transaction log: lists the transactions of the session. Every user action is handed
+    /// to the LogFormController.
     /// </summary>
     internal partial class LogForm : BaseForm<LogFormController>
     {
@@ -18,7 +18,7 @@ namespace RalveLia
 
         private void ListViewTransactions_SelectedIndexChanged(object sender, EventArgs e)
         {
-            m_controller.ShowSelectedTransaction();
+            m_controller.UpdateDeleteButton();
         }
 
         private void BtnDelete_Click(object sender, EventArgs e)

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace RalveLia
 {
     /// <summary>
-    /// Fills the transaction log from MainFormController.TransactionHistory, shows the selected
-    /// transaction's request and reply, and deletes transactions from the history.
+    /// Fills the transaction log from MainFormController.TransactionHistory and deletes
+    /// transactions from the history.
     /// </summary>
     internal class LogFormController : BaseFormController<LogForm>
     {
@@ -62,24 +62,11 @@ namespace RalveLia
         }
 
         /// <summary>
-        /// Shows the selected transaction's request and reply; clears both when none is selected.
+        /// Enables Delete only while a transaction is selected.
         /// </summary>
-        internal void ShowSelectedTransaction()
+        internal void UpdateDeleteButton()
         {
-            Transaction transaction = SelectedTransaction;
-            if (transaction == null)
-            {
-                m_form.txtRequest.Text = string.Empty;
-                m_form.txtResponse.Text = string.Empty;
-            }
-            else
-            {
-                m_form.txtRequest.Text = JoinRawText(transaction.HttpRequestHeaders,
-                    transaction.SoapRequestMessage);
-                m_form.txtResponse.Text = JoinRawText(transaction.HttpResponseHeaders,
-                    transaction.SoapResponseMessage);
-            }
-            m_form.btnDelete.Enabled = (transaction != null);
+            m_form.btnDelete.Enabled = (SelectedTransaction != null);
         }
 
         /// <summary>
@@ -136,17 +123,7 @@ namespace RalveLia
             }
             listView.EndUpdate();
 
-            ShowSelectedTransaction();
-        }
-
-        /// <summary>
-        /// Headers, a blank line, then the SOAP text, with the line breaks a text box needs.
-        /// </summary>
-        private static string JoinRawText(string headers, string soapMessage)
-        {
-            string text = string.Format("{0}\n\n{1}", (headers ?? string.Empty).TrimEnd('\r', '\n'),
-                soapMessage);
-            return text.Replace("\r\n", "\n").Replace("\n", "\r\n");
+            UpdateDeleteButton();
         }
     }
 }

@@ -59,11 +59,8 @@ namespace RalveLia
             FillConnectionSettings(m_form.connectionProxySettings, m_communicationConfiguration.NetworkCredential,
                 m_communicationConfiguration.AuthenticationType);
 
-            // The track bar throws outside its range, so a stored value outside it is clamped.
-            int timeout = Math.Max(m_form.trackBarTimeout.Minimum,
-                Math.Min(m_form.trackBarTimeout.Maximum, m_communicationConfiguration.TimeoutSeconds));
-            m_form.trackBarTimeout.Value = timeout;
-            m_form.textBoxTimeOut.Text = timeout.ToString();
+            m_form.trackBarTimeout.Value = m_communicationConfiguration.TimeoutSeconds;
+            m_form.textBoxTimeOut.Text = m_communicationConfiguration.TimeoutSeconds.ToString();
 
             m_form.checkBoxUsePlatformAuthentication.Checked = m_wsdlConfiguration.IsUsePlatformAuthentication;
             FillConnectionSettings(m_form.connectionSettings, m_wsdlConfiguration.NetworkCredential,
@@ -82,9 +79,8 @@ namespace RalveLia
         }
 
         /// <summary>
-        /// Checks the enabled credentials and the custom proxy, then writes the three
-        /// configurations into the settings file. On an invalid value it shows the message on
-        /// that value's tab and saves nothing.
+        /// Checks the enabled credentials, then writes the three configurations into the settings
+        /// file. On invalid credentials it shows the message on their tab and saves nothing.
         /// </summary>
         /// <returns>true when the values were saved.</returns>
         public bool ApplyChanges()
@@ -102,21 +98,11 @@ namespace RalveLia
                 return false;
             }
 
-            // A custom proxy needs an address and port that make a proxy URI.
-            ProxySettings proxySettings = (ProxySettings)m_form.comboBoxProxySettings.SelectedIndex;
-            ushort proxyPort;
-            Uri proxyUri;
-            bool isPortValid = ushort.TryParse(m_form.textBoxProxyPort.Text, out proxyPort);
-            if (proxySettings == ProxySettings.Custom && !(isPortValid && Uri.TryCreate(
-                string.Format("http://{0}:{1}", m_form.textBoxProxyAddress.Text, proxyPort), UriKind.Absolute, out proxyUri)))
-            {
-                ShowValidationError(cCommunicationTabIndex, Strings.msgInvalidProxy);
-                return false;
-            }
-
-            m_communicationConfiguration.ProxySettings = proxySettings;
+            m_communicationConfiguration.ProxySettings = (ProxySettings)m_form.comboBoxProxySettings.SelectedIndex;
             m_communicationConfiguration.ProxyAddress = m_form.textBoxProxyAddress.Text;
-            if (isPortValid)
+            // A port that is not a number keeps the stored one.
+            ushort proxyPort;
+            if (ushort.TryParse(m_form.textBoxProxyPort.Text, out proxyPort))
             {
                 m_communicationConfiguration.ProxyPort = proxyPort;
             }

@@ -5,8 +5,8 @@ namespace RalveLia.Framework
 {
     /// <summary>
     /// Rewrites a generated proxy so that every simple value (numbers, dates, enumerations,
-    /// binary data) is declared as text that takes anything, each marked with
-    /// <see cref="RealTypeAttribute"/> naming the type the WSDL gives it. The client classes
+    /// binary data) is declared as text that takes anything, each member and parameter marked
+    /// with <see cref="RealTypeAttribute"/> naming the type the WSDL gives it. The client classes
     /// derive from <see cref="SoapClientProtocol"/>.
     /// </summary>
     internal static class LooseTypeConverter
@@ -96,7 +96,7 @@ namespace RalveLia.Framework
             if (looseReturn != null)
             {
                 method.ReturnType = looseReturn;
-                MarkRealType(method.ReturnTypeCustomAttributes, realType);
+                DropTypeDetails(method.ReturnTypeCustomAttributes);
             }
 
             // object[] results = this.Invoke("Name", new object[] { in parameters });
@@ -174,10 +174,19 @@ namespace RalveLia.Framework
         }
 
         /// <summary>
-        /// Adds the RealType mark and drops what no longer fits text: the XML data type and the
-        /// default value.
+        /// Drops what no longer fits text and adds the RealType mark.
         /// </summary>
         private static void MarkRealType(CodeAttributeDeclarationCollection attributes, string realType)
+        {
+            DropTypeDetails(attributes);
+            attributes.Add(new CodeAttributeDeclaration(new CodeTypeReference(typeof(RealTypeAttribute)),
+                new CodeAttributeArgument(new CodePrimitiveExpression(realType))));
+        }
+
+        /// <summary>
+        /// Drops what no longer fits text: the XML data type and the default value.
+        /// </summary>
+        private static void DropTypeDetails(CodeAttributeDeclarationCollection attributes)
         {
             for (int i = attributes.Count - 1; i >= 0; i--)
             {
@@ -193,8 +202,6 @@ namespace RalveLia.Framework
                         attribute.Arguments.RemoveAt(j);
                 }
             }
-            attributes.Add(new CodeAttributeDeclaration(new CodeTypeReference(typeof(RealTypeAttribute)),
-                new CodeAttributeArgument(new CodePrimitiveExpression(realType))));
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace RalveLia.Framework
     /// Marks a member or parameter of a built proxy whose declared type is the loose one (text)
     /// with the type the WSDL gives it, so that the editor can show either.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Parameter)]
     public sealed class RealTypeAttribute : Attribute
     {
         private readonly string m_typeName;

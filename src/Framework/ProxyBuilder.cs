@@ -140,11 +140,14 @@ namespace RalveLia.Framework
                         data = buffer.ToArray();
                     }
                 }
-                catch (WebException) when ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) != 0)
+                catch (WebException)
                 {
                     // A cancelled load (its thread aborted) ends as the abort, not as a network
                     // failure.
-                    Thread.CurrentThread.Abort();
+                    if ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) != 0)
+                    {
+                        Thread.CurrentThread.Abort();
+                    }
                     throw;
                 }
             }

@@ -30,8 +30,6 @@ namespace RalveLia.Framework
         private bool m_isAborted;
         private readonly object m_requestLock = new object();
 
-        private EventHandler<ProxyMethodInvokeFinishedArgs> m_invokeFinished;
-
         internal ProxyMethod(string name, SoapClientProtocol proxy, MethodInfo method)
         {
             m_name = name;
@@ -62,11 +60,7 @@ namespace RalveLia.Framework
         /// <summary>
         /// Raised from a worker thread when a call ends.
         /// </summary>
-        public event EventHandler<ProxyMethodInvokeFinishedArgs> InvokeFinished
-        {
-            add { m_invokeFinished += value; }
-            remove { m_invokeFinished -= value; }
-        }
+        public event EventHandler<ProxyMethodInvokeFinishedArgs> InvokeFinished;
 
         #endregion
 
@@ -93,7 +87,7 @@ namespace RalveLia.Framework
         /// </summary>
         public bool InvokeFinishedHandlerAttached
         {
-            get { return m_invokeFinished != null; }
+            get { return InvokeFinished != null; }
         }
 
         /// <summary>
@@ -246,8 +240,8 @@ namespace RalveLia.Framework
                 {
                     args = new ProxyMethodInvokeFinishedArgs(ex);
                 }
-                if (m_invokeFinished != null)
-                    m_invokeFinished(this, args);
+                if (InvokeFinished != null)
+                    InvokeFinished(this, args);
             });
             thread.IsBackground = true;
             thread.Start();

@@ -1,6 +1,12 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
 using RalveLia.Framework;
+using RalveLia.Resources;
 using Xunit;
 
 namespace RalveLia.Tests
@@ -37,6 +43,82 @@ namespace RalveLia.Tests
         }
 
         [Fact]
+        public void CancelStopsALoadThatWaits()
+        {
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            long logLength = new FileInfo(ProgramLog.FileName).Length;
+            using (MainForm form = Open())
+            {
+                string uri = string.Format("http://127.0.0.1:{0}/calculator?wsdl", ((IPEndPoint)silent.LocalEndpoint).Port);
+                Dialogs.Answer<RequestProcessDialog>(progress =>
+                {
+                    Assert.StartsWith("0 ", progress.lblTimeElapsed.Text);
+                    Dialogs.Click(progress, "btnCancel");
+                }, () => form.Controller.LoadWsdl(uri));
+
+                // The connection then fails, which a load still running would report.
+                silent.Stop();
+                Pump(1000);
+                Assert.Empty(form.treeView.Nodes);
+                Assert.Equal(string.Empty, ProgramLog.ReadFrom(logLength));
+            }
+        }
+
+        [Fact]
+        public void BrowsePutsTheChosenFileIntoTheWsdlBox()
+        {
+            using (MainForm form = Open())
+            {
+                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SoapService.exe");
+                Dialogs.Answer<Form>(dialog => Dialogs.ChooseFile(dialog, file), form.toolStripButton_Browse.PerformClick);
+                Assert.Equal(file, form.wsdlComboBox.Text);
+            }
+        }
+
+        [Fact]
+        public void ShowsTheWsdlAndTheDetailsOfItsNodes()
+        {
+            using (MainForm form = Open())
+            {
+                TreeNode port = Load(form, "Add").Parent;
+                form.treeView.SelectedNode = port.Parent;
+                Assert.Equal("Calculator", ((ServicePropertyGridProxy)form.propertyGrid.SelectedObject).Name);
+                form.treeView.SelectedNode = port;
+                Assert.Equal("CalculatorSoap", ((PortPropertyGridProxy)form.propertyGrid.SelectedObject).Name);
+
+                // Mono's browser has no engine; the text it is given waits in its file.
+                ViewWSDLControl view = (ViewWSDLControl)form.splitContainer.Panel2.Controls[0];
+                Assert.True(view.Visible);
+                string file = (string)typeof(ViewWSDLControlController).GetField("m_tempFileName",
+                    BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view.Controller);
+                Assert.Equal(new WebClient().DownloadString(m_service.WsdlUri()), File.ReadAllText(file));
+            }
+        }
+
+        [Fact]
+        public void ComposesARequestInTheFormThatTheRawTabShows()
+        {
+            using (MainForm form = Open())
+            {
+                form.treeView.SelectedNode = Load(form, "Add");
+                TableLayoutPanel[] rows = form.requestTabs.objectEditor.Controls.OfType<TableLayoutPanel>().ToArray();
+                Assert.Equal(new[] { "a (int)", "b (int)" }, rows.Select(row => row.Controls[0].Text + " " + row.Controls[1].Text));
+                ((NumericUpDown)rows[0].Controls[2]).Value = 2;
+                ((NumericUpDown)rows[1].Controls[2]).Value = 3;
+                form.requestTabs.tabControl.SelectedTab = form.requestTabs.rawTab;
+                Assert.StartsWith("POST /calculator HTTP/1.1\n", form.requestTabs.txtRaw.Text);
+                Assert.Contains("\n\n<?xml", form.requestTabs.txtRaw.Text);
+                Assert.Contains("<a>2</a>", form.requestTabs.txtRaw.Text);
+                Assert.Contains("<b>3</b>", form.requestTabs.txtRaw.Text);
+
+                // An operation with a SOAP header gets the header editor.
+                form.treeView.SelectedNode = Operation(form, "ProcessItems");
+                Assert.False(form.requestTabs.soapHeaderMessageSplit.Panel1Collapsed);
+            }
+        }
+
+        [Fact]
         public void SendsARequestAndShowsItsTransaction()
         {
             using (MainForm form = Open())
@@ -49,6 +131,18 @@ namespace RalveLia.Tests
                 Assert.Same(transaction, form.treeView.SelectedNode);
                 Assert.True(form.requestTabs.Controller.ReadOnly);
                 Assert.Contains("<AddResult>5</AddResult>", form.responseTabs.Controller.RawSoapMessage);
+            }
+        }
+
+        [Fact]
+        public void ShowsAFaultInTheFaultPanel()
+        {
+            using (MainForm form = Open())
+            {
+                Send(form, Load(form, "Divide"), "1", "0");
+                Assert.True(form.responseTabs.soapFaultForm.Visible);
+                Assert.Equal("Client", form.responseTabs.soapFaultForm.Code);
+                Assert.Equal("Division by zero", form.responseTabs.soapFaultForm.Message);
             }
         }
 
@@ -148,6 +242,72 @@ namespace RalveLia.Tests
 
                 Assert.Equal("Add[1]", add.Text);
                 Assert.Equal("Transaction 2", add.Nodes[0].Text);
+            }
+        }
+
+        [Fact]
+        public void SavesTheLoadedWsdl()
+        {
+            using (MainForm form = Open())
+            {
+                Load(form, "Add");
+                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "saved.wsdl");
+                File.Delete(file);
+                Dialogs.Answer<Form>(dialog => Dialogs.ChooseFile(dialog, file), form.Controller.SaveWsdl);
+                Assert.Equal(new WebClient().DownloadString(m_service.WsdlUri()), File.ReadAllText(file));
+            }
+        }
+
+        [Fact]
+        public void ShowsTheAboutBoxAndExits()
+        {
+            using (MainForm form = Open())
+            {
+                Dialogs.Answer<AboutBox>(about =>
+                {
+                    Assert.Equal("About RalveLia", about.Text);
+                    about.AcceptButton.PerformClick();
+                }, form.Controller.ShowAboutDialog);
+                form.Controller.Exit();
+                Assert.False(form.Visible);
+            }
+        }
+
+        /// <summary>
+        /// An error shows in a message box and in the window's error label, and goes into the
+        /// log; the window reports through Program as the program's start sets it.
+        /// </summary>
+        [Fact]
+        public void ShowsAnErrorAndLogsIt()
+        {
+            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            closed.Stop();
+            string uri = string.Format("http://127.0.0.1:{0}/calculator?wsdl", ((IPEndPoint)closed.LocalEndpoint).Port);
+            FieldInfo mainForm = typeof(Program).GetField("m_mainForm", BindingFlags.NonPublic | BindingFlags.Static);
+            long logLength = new FileInfo(ProgramLog.FileName).Length;
+            using (MainForm form = Open())
+            {
+                mainForm.SetValue(null, form);
+                try
+                {
+                    string message = null;
+                    Dialogs.Answer<Form>(box =>
+                    {
+                        message = Dialogs.MessageText(box);
+                        box.AcceptButton.PerformClick();
+                    }, () =>
+                    {
+                        form.Controller.LoadWsdl(uri);
+                        WaitFor(() => form.lblError.Text == Strings.EC00103);
+                    });
+                    Assert.StartsWith(Strings.EC00103 + Environment.NewLine + Environment.NewLine + "Detailed Exception:", message);
+                    WaitFor(() => ProgramLog.ReadFrom(logLength).Contains("Warning: 0 : " + Strings.EC00103));
+                }
+                finally
+                {
+                    mainForm.SetValue(null, null);
+                }
             }
         }
 

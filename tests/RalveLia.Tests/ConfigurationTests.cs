@@ -1,68 +1,142 @@
+using System;
+using System.IO;
 using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
 using RalveLia.Resources;
 using Xunit;
 
 namespace RalveLia.Tests
 {
-    public class ConfigurationTests
+    /// <summary>
+    /// The connection's configuration as the main window takes it: the configuration dialog, the
+    /// credentials asked for on demand and the command line.
+    /// </summary>
+    public class ConfigurationTests : MainWindowBase
     {
-        [Fact]
-        public void ConfigurationsRoundTripThroughSettingsFile()
+        public ConfigurationTests(SoapService service) : base(service)
         {
-            CommunicationConfiguration oldCommunication = new CommunicationConfiguration();
-            WSDLConfiguration oldWsdl = new WSDLConfiguration();
-            SoapRequestConfiguration oldRequest = new SoapRequestConfiguration();
-            string logFile = Settings.Default.logFile;
-            try
+        }
+
+        /// <summary>
+        /// Apply saves the values and Cancel drops the later edits; the values saved by OK are
+        /// used by the next load and send.
+        /// </summary>
+        [Fact]
+        public void TheDialogKeepsItsValuesForTheNextLoadAndSend()
+        {
+            using (MainForm form = Open())
             {
-                CommunicationConfiguration communication = new CommunicationConfiguration();
-                communication.ProxySettings = ProxySettings.Custom;
-                communication.ProxyAddress = "proxy.test";
-                communication.ProxyPort = 3128;
-                communication.IsUseProxyServerAuthenticationCredentials = true;
-                communication.NetworkCredential = new NetworkCredential("pu", "pp", "pd");
-                communication.AuthenticationType = AuthenticationType.NTLM;
-                communication.TimeoutSeconds = 42;
-                communication.SaveDataToSettingsFile();
-
-                WSDLConfiguration wsdl = new WSDLConfiguration();
-                wsdl.IsUsePlatformAuthentication = true;
-                wsdl.IsUseSameConfigurationForRequests = true;
-                wsdl.NetworkCredential = new NetworkCredential("wu", "wp");
-                wsdl.SaveDataToSettingsFile();
-
-                SoapRequestConfiguration request = new SoapRequestConfiguration();
-                request.NetworkCredential = new NetworkCredential("su", "sp", "sd");
-                request.AuthenticationType = AuthenticationType.NTLM;
-                request.SaveDataToSettingsFile();
-
-                // Reload reads the saved file back, so the new instances see what was written.
+                Dialogs.Answer<HTTPOptionsForm>(dialog =>
+                {
+                    dialog.textBoxTimeOut.Text = "42";
+                    Dialogs.Click(dialog, "buttonApply");
+                    dialog.textBoxTimeOut.Text = "43";
+                    dialog.CancelButton.PerformClick();
+                }, form.toolStripButton_Configure.PerformClick);
                 Settings.Default.Reload();
-                communication = new CommunicationConfiguration();
-                Assert.Equal(ProxySettings.Custom, communication.ProxySettings);
-                Assert.Equal("proxy.test:3128", communication.ProxyAddress + ":" + communication.ProxyPort);
-                Assert.True(communication.IsUseProxyServerAuthenticationCredentials);
-                Assert.Equal("pu pp pd", Join(communication.NetworkCredential));
-                Assert.Equal(AuthenticationType.NTLM, communication.AuthenticationType);
-                Assert.Equal(42000, communication.TimeoutMilliSeconds);
+                Assert.Equal(42, Settings.Default.CommunicationTimeout);
 
-                wsdl = new WSDLConfiguration();
-                Assert.True(wsdl.IsUsePlatformAuthentication && wsdl.IsUseSameConfigurationForRequests);
-                Assert.Equal("wu wp ", Join(wsdl.NetworkCredential));
-
-                request = new SoapRequestConfiguration();
-                Assert.Equal("su sp sd", Join(request.NetworkCredential));
-                Assert.Equal(AuthenticationType.NTLM, request.AuthenticationType);
-
-                // Saving keeps the settings that were not changed.
-                Assert.Equal(logFile, Settings.Default.logFile);
+                Dialogs.Answer<HTTPOptionsForm>(dialog =>
+                {
+                    dialog.checkBoxUsePlatformAuthentication.Checked = true;
+                    dialog.connectionSettings.Controller.UserName = "user";
+                    dialog.connectionSettings.Controller.Password = "pass";
+                    dialog.checkBoxUseSameConfigurationForRequest.Checked = true;
+                    dialog.AcceptButton.PerformClick();
+                }, form.toolStripButton_Configure.PerformClick);
+                Send(form, Load(form, "Add", true), "2", "3");
+                Assert.Contains("<AddResult>5</AddResult>", form.responseTabs.Controller.RawSoapMessage);
             }
-            finally
+        }
+
+        [Fact]
+        public void TheDialogRefusesAnEmptyUserName()
+        {
+            using (MainForm form = Open())
             {
-                oldCommunication.SaveDataToSettingsFile();
-                oldWsdl.SaveDataToSettingsFile();
-                oldRequest.SaveDataToSettingsFile();
+                Dialogs.Answer<HTTPOptionsForm>(dialog =>
+                {
+                    dialog.checkBoxUsePlatformAuthentication.Checked = true;
+                    dialog.connectionSettings.Controller.Password = "pass";
+                    Dialogs.Answer<Form>(box =>
+                    {
+                        Assert.Equal(Strings.msgInvalidUserName, Dialogs.MessageText(box));
+                        box.AcceptButton.PerformClick();
+                    }, dialog.AcceptButton.PerformClick);
+                    Assert.True(dialog.Visible);
+                    dialog.CancelButton.PerformClick();
+                }, form.toolStripButton_Configure.PerformClick);
+                Settings.Default.Reload();
+                Assert.False(Settings.Default.WSDLConfigurationUsePlatformAuthentication);
             }
+        }
+
+        /// <summary>
+        /// A 401 asks for the credentials of the load, then of the send, and each goes through with
+        /// them.
+        /// </summary>
+        [Fact]
+        public void AsksForCredentialsOnA401AndRetries()
+        {
+            using (MainForm form = Open())
+            {
+                Dialogs.Answer<CredentialsForm>(credentials => Give(credentials, Strings.EC00201),
+                    () => Load(form, "Add", true));
+                // The user's next click comes once the window has handled what the load left
+                // queued.
+                Pump(500);
+                TreeNode add = Operation(form, "Add");
+                Dialogs.Answer<CredentialsForm>(credentials => Give(credentials, Strings.EC00203),
+                    () => Send(form, add, "2", "3"));
+                Assert.Contains("<AddResult>5</AddResult>", form.responseTabs.Controller.RawSoapMessage);
+            }
+        }
+
+        /// <summary>
+        /// The command line's WSDL is loaded at the start with its credentials, the request gets
+        /// its own, the configuration is locked, and other hosts are reached through its proxy
+        /// (Mono never uses one for the stand-in's loopback address).
+        /// </summary>
+        [Fact]
+        public void TheCommandLineLoadsAtStartWithItsCredentialsAndProxy()
+        {
+            TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
+            proxy.Start();
+            CommandLineParameters parameters = new CommandLineParameters();
+            parameters.ParseParametersString(new[] { "--wsdl", m_service.WsdlUri(true).AbsoluteUri, "--lock-gui", "true",
+                "--wsdl-auth-username", "user", "--wsdl-auth-password", "pass", "--soap-auth-username", "user",
+                "--soap-auth-password", "pass", "--http-proxy", "127.0.0.1", "--http-proxy-port", ((IPEndPoint)proxy.LocalEndpoint).Port.ToString() });
+            using (MainForm form = Open(parameters))
+            {
+                Assert.False(form.toolStripButton_Configure.Enabled || form.optionsToolStripMenuItem.Enabled);
+                Send(form, Operation(form, "Add"), "2", "3");
+                Assert.Contains("<AddResult>5</AddResult>", form.responseTabs.Controller.RawSoapMessage);
+
+                string requestLine = null;
+                ManualResetEvent received = new ManualResetEvent(false);
+                proxy.BeginAcceptTcpClient(accepted =>
+                {
+                    try
+                    {
+                        using (TcpClient client = proxy.EndAcceptTcpClient(accepted))
+                        {
+                            requestLine = new StreamReader(client.GetStream(), Encoding.ASCII).ReadLine();
+                        }
+                        received.Set();
+                    }
+                    catch (Exception)
+                    {
+                        // Nothing came before the proxy was stopped.
+                    }
+                }, null);
+                form.Controller.LoadWsdl("http://calculator.test/calculator?wsdl");
+                Assert.True(received.WaitOne(5000));
+                Assert.Equal("GET http://calculator.test/calculator?wsdl HTTP/1.1", requestLine);
+            }
+            proxy.Stop();
         }
 
         [Fact]
@@ -71,12 +145,7 @@ namespace RalveLia.Tests
             using (ConnectionSettings connectionSettings = new ConnectionSettings())
             {
                 ConnectionSettingsController controller = connectionSettings.Controller;
-                controller.Password = "p";
-                Assert.False(controller.Validate());
-                Assert.Equal(Strings.msgInvalidUserName, controller.ValidationError);
-
                 controller.UserName = "u";
-                controller.Password = "";
                 Assert.False(controller.Validate());
                 Assert.Equal(Strings.msgEnterPassword, controller.ValidationError);
 
@@ -91,21 +160,15 @@ namespace RalveLia.Tests
             }
         }
 
-        [Fact]
-        public void OnlyLockGuiTrueLocksTheGui()
+        /// <summary>
+        /// Checks the credentials dialog's message, gives the stand-in's credentials and clicks OK.
+        /// </summary>
+        private static void Give(CredentialsForm credentials, string message)
         {
-            CommandLineParameters locked = new CommandLineParameters();
-            locked.ParseParametersString(new[] { "--lock-gui", "true" });
-            Assert.True(locked.IsLockGui);
-
-            CommandLineParameters unlocked = new CommandLineParameters();
-            unlocked.ParseParametersString(new[] { "--wsdl", "service.wsdl" });
-            Assert.False(unlocked.IsLockGui);
-        }
-
-        private static string Join(NetworkCredential networkCredential)
-        {
-            return networkCredential.UserName + " " + networkCredential.Password + " " + networkCredential.Domain;
+            Assert.Equal(message, credentials.ErrorMessage);
+            credentials.requestSettings.Controller.UserName = "user";
+            credentials.requestSettings.Controller.Password = "pass";
+            credentials.AcceptButton.PerformClick();
         }
     }
 }

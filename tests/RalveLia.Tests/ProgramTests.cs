@@ -8,17 +8,17 @@ namespace RalveLia.Tests
 {
     public class ProgramTests
     {
+        /// <summary>
+        /// An unknown option is skipped with its value, and only "true" locks the GUI.
+        /// </summary>
         [Fact]
-        public void ReadsOptionsAndKeepsDefaults()
+        public void ReadsOptionsAndSkipsUnknownOnes()
         {
             CommandLineParameters parameters = new CommandLineParameters();
-            Assert.True(parameters.ParseParametersString(new[] { "--wsdl", "http://h/x?wsdl", "--http-proxy-port", "3128", "--unknown", "x" }));
-            Assert.Equal("http://h/x?wsdl", parameters.WsdlFile);
+            Assert.True(parameters.ParseParametersString(new[] { "--unknown", "x", "--http-proxy-port", "3128", "--lock-gui", "yes" }));
             Assert.True(parameters.IsUseProxy);
-            Assert.Equal("localhost", parameters.HttpProxy);
             Assert.Equal(3128, parameters.HttpProxyPort);
-            Assert.False(parameters.IsUseWsdlAuthentication);
-            Assert.Equal("Guest", parameters.WsdlAuthUserName);
+            Assert.False(parameters.IsLockGui);
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace RalveLia.Tests
 {
     /// <summary>
     /// The connection's configuration as the main window takes it: the configuration dialog, the
-    /// credentials asked for on demand and the command line.
+    /// credentials asked for on demand, the certificate check and the command line.
     /// </summary>
     public class ConfigurationTests : MainWindowBase
     {
@@ -137,6 +137,32 @@ namespace RalveLia.Tests
                 Assert.Equal("GET http://calculator.test/calculator?wsdl HTTP/1.1", requestLine);
             }
             proxy.Stop();
+        }
+
+        /// <summary>
+        /// A certificate that fails its check is shown with its errors; refusing it stops the
+        /// load, accepting it lets the load go on.
+        /// </summary>
+        [Fact]
+        public void AsksWhetherToAcceptACertificateThatFailsItsCheck()
+        {
+            using (HttpsWsdl https = new HttpsWsdl(m_service.WsdlUri()))
+            using (MainForm form = Open())
+            {
+                Dialogs.Answer<CertifiateDialog>(dialog =>
+                {
+                    Assert.Contains(Strings.txtRemoteCertificateChainErrors, dialog.lblErrorMessage.Text);
+                    Dialogs.Click(dialog, "buttonRefuse");
+                }, () => form.Controller.LoadWsdl(https.Uri));
+                // The user's next load comes once the window has handled what the refused one
+                // left queued.
+                Pump(500);
+                Assert.Empty(form.treeView.Nodes);
+
+                Dialogs.Answer<CertifiateDialog>(dialog => Dialogs.Click(dialog, "buttonAccept"),
+                    () => form.Controller.LoadWsdl(https.Uri));
+                Assert.Equal("calculator", form.treeView.Nodes[0].Text);
+            }
         }
 
         [Fact]

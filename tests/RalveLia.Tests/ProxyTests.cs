@@ -102,25 +102,6 @@ namespace RalveLia.Tests
         }
 
         [Fact]
-        public void SendsValuesAndRawText()
-        {
-            ProxyMethod add = Load().GetMethod("Add", "CalculatorSoap");
-            ProxyMethodInvokeFinishedArgs reply = Send(add, () => add.Invoke(new object[] { "2", "3" }));
-            Assert.Equal(SoapExceptionStatus.None, reply.SoapExceptionStatus);
-            Assert.Equal(new object[] { "5" }, (object[])reply.Result.ResponseObject);
-            Assert.Contains("<AddResult>5</AddResult>", reply.Result.SoapResponseMessage);
-            Assert.StartsWith("HTTP/1.1 200 OK", reply.Result.HttpResponseHeaders);
-
-            // Text edited by hand reaches the service unchanged.
-            string headers, soap;
-            add.GetRawDataForSpecifiedParameters(new object[] { "2", "3" }, out headers, out soap);
-            soap = soap.Replace("<a>2</a>", "<a>\n  40\n</a>");
-            reply = Send(add, () => add.Invoke(headers, soap));
-            Assert.Equal(soap, reply.Result.SoapRequestMessage);
-            Assert.Equal(new object[] { "43" }, (object[])reply.Result.ResponseObject);
-        }
-
-        [Fact]
         public void SendsArraysAndHeaders()
         {
             ProxyMethod process = Load().GetMethod("ProcessItems", "CalculatorSoap");

@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using RalveLia.Framework;
 using RalveLia.Resources;
 using Xunit;
 
@@ -49,6 +50,30 @@ namespace RalveLia.Tests
                 }, form.toolStripButton_Configure.PerformClick);
                 Send(form, Load(form, "Add", true), "2", "3");
                 Assert.Contains("<AddResult>5</AddResult>", form.responseTabs.Controller.RawSoapMessage);
+            }
+        }
+
+        /// <summary>
+        /// Values applied before Cancel are used by the next send.
+        /// </summary>
+        [Fact]
+        public void AppliedValuesAreUsedAfterCancel()
+        {
+            using (MainForm form = Open())
+            {
+                TreeNode wait = Load(form, "Wait");
+                Dialogs.Answer<HTTPOptionsForm>(dialog =>
+                {
+                    dialog.textBoxTimeOut.Text = "1";
+                    Dialogs.Click(dialog, "buttonApply");
+                    dialog.CancelButton.PerformClick();
+                }, form.toolStripButton_Configure.PerformClick);
+                form.treeView.SelectedNode = wait;
+                ((ProxyMethodParameters)form.requestTabs.Controller.FormObject).Values[0] = "3";
+                long logLength = new FileInfo(ProgramLog.FileName).Length;
+                form.btnSendRequest.PerformClick();
+                Assert.Contains(Strings.EC00105, ProgramLog.ReadFrom(logLength));
+                Assert.Empty(wait.Nodes);
             }
         }
 

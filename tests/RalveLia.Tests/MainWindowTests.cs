@@ -42,6 +42,73 @@ namespace RalveLia.Tests
             }
         }
 
+        /// <summary>
+        /// The property grid reads the definitions element, also of a WSDL without an XML
+        /// declaration.
+        /// </summary>
+        [Fact]
+        public void ShowsTheDefinitionsOfAWsdlWithoutDeclaration()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "undeclared.wsdl");
+            string wsdl = new WebClient().DownloadString(m_service.WsdlUri());
+            File.WriteAllText(file, wsdl.Substring(wsdl.IndexOf("<wsdl:definitions")));
+            using (MainForm form = Open())
+            {
+                form.Controller.LoadWsdl(file);
+                WSDLNamePropertyGridProxy definitions = (WSDLNamePropertyGridProxy)form.propertyGrid.SelectedObject;
+                Assert.Equal(new Uri(file).AbsoluteUri, definitions.FullPath);
+                Assert.Equal("http://ralvelia.test/calculator/", definitions.TargetNamespace);
+            }
+        }
+
+        /// <summary>
+        /// A load that fails leaves the loaded WSDL in place, so Save still writes it.
+        /// </summary>
+        [Fact]
+        public void AFailedLoadKeepsTheLoadedWsdl()
+        {
+            using (MainForm form = Open())
+            {
+                Load(form, "Add");
+                long logLength = new FileInfo(ProgramLog.FileName).Length;
+                form.Controller.LoadWsdl("/nonexistent/calculator.wsdl");
+                WaitFor(() => ProgramLog.ReadFrom(logLength).Contains(Strings.EC00102));
+
+                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kept.wsdl");
+                File.Delete(file);
+                Dialogs.Answer<Form>(dialog => Dialogs.ChooseFile(dialog, file), form.Controller.SaveWsdl);
+                Assert.Equal(new WebClient().DownloadString(m_service.WsdlUri()), File.ReadAllText(file));
+            }
+        }
+
+        [Fact]
+        public void AnEmptyHistoryGivesNoBlankEntry()
+        {
+            Settings.Default.WSDLFileHistory = string.Empty;
+            using (MainForm form = Open())
+            {
+                Assert.Empty(form.wsdlComboBox.Items);
+                Load(form, "Add");
+                Assert.Equal(m_service.WsdlUri().AbsoluteUri, Settings.Default.WSDLFileHistory);
+            }
+        }
+
+        /// <summary>
+        /// Loading an address that a full history holds moves it to the top and keeps ten
+        /// entries.
+        /// </summary>
+        [Fact]
+        public void AFullHistoryKeepsTenEntriesOnAReload()
+        {
+            string uri = m_service.WsdlUri().AbsoluteUri;
+            Settings.Default.WSDLFileHistory = "a;b;c;d;" + uri + ";e;f;g;h;i";
+            using (MainForm form = Open())
+            {
+                Load(form, "Add");
+                Assert.Equal(new[] { uri, "a", "b", "c", "d", "e", "f", "g", "h", "i" }, form.wsdlComboBox.Items.Cast<string>());
+            }
+        }
+
         [Fact]
         public void CancelStopsALoadThatWaits()
         {
@@ -199,6 +266,60 @@ namespace RalveLia.Tests
                 form.Controller.EditSelectedTransaction();
                 Assert.Same(add, form.treeView.SelectedNode);
                 Assert.Equal(new object[] { "2", "3" }, ((ProxyMethodParameters)form.requestTabs.Controller.FormObject).Values);
+            }
+        }
+
+        /// <summary>
+        /// Edit of a transaction sent from edited raw text shows that text, not one rebuilt from
+        /// the form.
+        /// </summary>
+        [Fact]
+        public void EditShowsTheRawTextThatWasSent()
+        {
+            using (MainForm form = Open())
+            {
+                TreeNode divide = Load(form, "Divide");
+                form.treeView.SelectedNode = divide;
+                form.requestTabs.tabControl.SelectedTab = form.requestTabs.rawTab;
+                form.requestTabs.txtRaw.Text = form.requestTabs.txtRaw.Text.Replace("<a>0</a>", "<a>84</a>").Replace("<b>0</b>", "<b>4</b>");
+                form.btnSendRequest.PerformClick();
+                WaitFor(() => divide.Nodes.Count == 1);
+                form.requestTabs.tabControl.SelectedTab = form.requestTabs.formTab;
+
+                form.Controller.EditSelectedTransaction();
+                Assert.Same(form.requestTabs.rawTab, form.requestTabs.tabControl.SelectedTab);
+                Assert.Contains("<a>84</a>", form.requestTabs.txtRaw.Text);
+                Assert.Contains("<b>4</b>", form.requestTabs.txtRaw.Text);
+            }
+        }
+
+        /// <summary>
+        /// A send that times out reports only the progress dialog's EC00105, also when the
+        /// request's own timeout comes before the dialog's countdown.
+        /// </summary>
+        [Fact]
+        public void ATimedOutSendReportsOnlyTheTimeout()
+        {
+            using (MainForm form = Open())
+            {
+                TreeNode wait = Load(form, "Wait");
+                Dialogs.Answer<HTTPOptionsForm>(dialog =>
+                {
+                    dialog.textBoxTimeOut.Text = "1";
+                    dialog.AcceptButton.PerformClick();
+                }, form.toolStripButton_Configure.PerformClick);
+                form.treeView.SelectedNode = wait;
+                ((ProxyMethodParameters)form.requestTabs.Controller.FormObject).Values[0] = "3";
+                long logLength = new FileInfo(ProgramLog.FileName).Length;
+
+                // The countdown is slowed, so the request's timeout comes first.
+                Dialogs.Answer<RequestProcessDialog>(progress => progress.timer.Interval = 1500,
+                    form.btnSendRequest.PerformClick);
+                Pump(500);
+                string log = ProgramLog.ReadFrom(logLength);
+                Assert.Contains(Strings.EC00105, log);
+                Assert.DoesNotContain(Strings.EC00115, log);
+                Assert.Empty(wait.Nodes);
             }
         }
 

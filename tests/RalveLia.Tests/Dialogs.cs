@@ -77,6 +77,17 @@ namespace RalveLia.Tests
         }
 
         /// <summary>
+        /// Mono's file dialogs open in the last folder kept in ~/.mono/mwf_config; when that folder
+        /// is gone they open on the Desktop, which fails without ~/Desktop. The tests that show a
+        /// file dialog therefore open it in their own folder.
+        /// </summary>
+        internal static void OpenFileDialogsInTestFolder()
+        {
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue")
+                .Invoke(null, new object[] { "FileDialog", "LastFolder", AppDomain.CurrentDomain.BaseDirectory });
+        }
+
+        /// <summary>
         /// Types the path into Mono's open or save dialog and clicks its Open or Save button.
         /// </summary>
         internal static void ChooseFile(Form fileDialog, string path)

@@ -67,7 +67,7 @@ namespace RalveLia.Tests
                     int shown;
                     seconds.TryGetValue(dialog, out shown);
                     seconds[dialog] = ++shown;
-                    if (shown == 20)
+                    if (shown >= 20)
                     {
                         m_strayDialogs.Add(dialog.GetType().Name + " " + dialog.Text);
                         dialog.Close();

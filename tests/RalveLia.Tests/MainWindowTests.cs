@@ -76,6 +76,7 @@ namespace RalveLia.Tests
 
                 string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kept.wsdl");
                 File.Delete(file);
+                Dialogs.OpenFileDialogsInTestFolder();
                 Dialogs.Answer<Form>(dialog => Dialogs.ChooseFile(dialog, file), form.Controller.SaveWsdl);
                 Assert.Equal(new WebClient().DownloadString(m_service.WsdlUri()), File.ReadAllText(file));
             }
@@ -138,6 +139,7 @@ namespace RalveLia.Tests
             using (MainForm form = Open())
             {
                 string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SoapService.exe");
+                Dialogs.OpenFileDialogsInTestFolder();
                 Dialogs.Answer<Form>(dialog => Dialogs.ChooseFile(dialog, file), form.toolStripButton_Browse.PerformClick);
                 Assert.Equal(file, form.wsdlComboBox.Text);
             }
@@ -374,6 +376,7 @@ namespace RalveLia.Tests
                 Load(form, "Add");
                 string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "saved.wsdl");
                 File.Delete(file);
+                Dialogs.OpenFileDialogsInTestFolder();
                 Dialogs.Answer<Form>(dialog => Dialogs.ChooseFile(dialog, file), form.Controller.SaveWsdl);
                 Assert.Equal(new WebClient().DownloadString(m_service.WsdlUri()), File.ReadAllText(file));
             }

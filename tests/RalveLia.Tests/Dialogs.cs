@@ -77,20 +77,22 @@ namespace RalveLia.Tests
         }
 
         /// <summary>
-        /// Mono's file dialogs open in the last folder kept in ~/.mono/mwf_config; when that folder
-        /// is gone they open on the Desktop, which fails without ~/Desktop. The tests that show a
-        /// file dialog therefore open it in their own folder.
+        /// Runs the call and answers the file dialog that it opens with the path. Mono's file
+        /// dialogs open in the last folder kept in ~/.mono/mwf_config; when that folder is gone
+        /// they open on the Desktop, which fails without ~/Desktop, so the dialog is first pointed
+        /// at the tests' own folder.
         /// </summary>
-        internal static void OpenFileDialogsInTestFolder()
+        internal static void ChooseFile(string path, Action call)
         {
             typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue")
                 .Invoke(null, new object[] { "FileDialog", "LastFolder", AppDomain.CurrentDomain.BaseDirectory });
+            Answer<Form>(dialog => ChooseFile(dialog, path), call);
         }
 
         /// <summary>
         /// Types the path into Mono's open or save dialog and clicks its Open or Save button.
         /// </summary>
-        internal static void ChooseFile(Form fileDialog, string path)
+        private static void ChooseFile(Form fileDialog, string path)
         {
             fileDialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             fileDialog.AcceptButton.PerformClick();

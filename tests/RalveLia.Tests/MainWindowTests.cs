@@ -76,8 +76,7 @@ namespace RalveLia.Tests
 
                 string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kept.wsdl");
                 File.Delete(file);
-                Dialogs.OpenFileDialogsInTestFolder();
-                Dialogs.Answer<Form>(dialog => Dialogs.ChooseFile(dialog, file), form.Controller.SaveWsdl);
+                Dialogs.ChooseFile(file, form.Controller.SaveWsdl);
                 Assert.Equal(new WebClient().DownloadString(m_service.WsdlUri()), File.ReadAllText(file));
             }
         }
@@ -139,8 +138,7 @@ namespace RalveLia.Tests
             using (MainForm form = Open())
             {
                 string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SoapService.exe");
-                Dialogs.OpenFileDialogsInTestFolder();
-                Dialogs.Answer<Form>(dialog => Dialogs.ChooseFile(dialog, file), form.toolStripButton_Browse.PerformClick);
+                Dialogs.ChooseFile(file, form.toolStripButton_Browse.PerformClick);
                 Assert.Equal(file, form.wsdlComboBox.Text);
             }
         }
@@ -376,8 +374,7 @@ namespace RalveLia.Tests
                 Load(form, "Add");
                 string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "saved.wsdl");
                 File.Delete(file);
-                Dialogs.OpenFileDialogsInTestFolder();
-                Dialogs.Answer<Form>(dialog => Dialogs.ChooseFile(dialog, file), form.Controller.SaveWsdl);
+                Dialogs.ChooseFile(file, form.Controller.SaveWsdl);
                 Assert.Equal(new WebClient().DownloadString(m_service.WsdlUri()), File.ReadAllText(file));
             }
         }

@@ -2045,8 +2045,8 @@ namespace RalveLia
             // Otherwise, we will skip the domain.
             if (m_commandLineParameters.IsHttpProxyDomainExists)
             {
-                // When proxy authentication is given without a command-line proxy, these
-                // credentials go onto whichever proxy the configuration produced.
+                // Proxy credentials alone turn the command-line proxy on (IsUseProxy), so they
+                // always go onto the proxy made above.
                 m_webProxy.Credentials = new NetworkCredential(m_commandLineParameters.HttpProxyUserName,
                     m_commandLineParameters.HttpProxyPassword, m_commandLineParameters.HttpProxyDomain);
             }

@@ -24,8 +24,8 @@ namespace RalveLia
 			{
 				OperatingSystem os = System.Environment.OSVersion;
 
-				// Requires NT 5.1 or later; the Minor > 0 test rejects 6.0 and any x.0 release.
-				if (os.Platform == PlatformID.Win32NT && os.Version.Major >= 5 && os.Version.Minor > 0)
+				// Requires NT 5.1 or later, so 6.0 and 10.0 count as well.
+				if (os.Platform == PlatformID.Win32NT && os.Version >= new Version(5, 1))
 					return true;
 
 				return false;
@@ -39,27 +39,29 @@ namespace RalveLia
 		{
 			get
 			{
-				// Reads the current user's theme settings; a missing key means no XP theme.
-				RegistryKey themeKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\ThemeManager");
-
-				if (themeKey != null)
+				// Reads the current user's theme settings; a missing key means no XP theme. The key
+				// is closed when the check ends.
+				using (RegistryKey themeKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\ThemeManager"))
 				{
-					// Only the three listed color schemes count, compared case-insensitively; any
-					// other or missing ColorName returns false.
-					if ("1" == (string)themeKey.GetValue("ThemeActive"))
+					if (themeKey != null)
 					{
-						string color = (string)themeKey.GetValue("ColorName");
-
-						if (color != null)
+						// Only the three listed color schemes count, compared case-insensitively; any
+						// other or missing ColorName returns false.
+						if ("1" == (string)themeKey.GetValue("ThemeActive"))
 						{
-							if (string.Compare(color, "NormalColor", true) == 0)
-								return true;
+							string color = (string)themeKey.GetValue("ColorName");
 
-							if (string.Compare(color, "HomeStead", true) == 0)
-								return true;
+							if (color != null)
+							{
+								if (string.Compare(color, "NormalColor", true) == 0)
+									return true;
 
-							if (string.Compare(color, "Metallic", true) == 0)
-								return true;
+								if (string.Compare(color, "HomeStead", true) == 0)
+									return true;
+
+								if (string.Compare(color, "Metallic", true) == 0)
+									return true;
+							}
 						}
 					}
 				}

@@ -123,12 +123,9 @@ namespace RalveLia
         {
             get
             {
-                // With enforcement on the live object is returned; with it off, the copy kept on
-                // the node tag is returned.
-                if (m_unboundCheckBox.Checked)
-                    return m_object;
-                else
-                    return m_nodeTag.ObjectUnboundCopy;
+                // The edited object, with enforcement on or off; the copy kept on the node tag is
+                // only the snapshot that turning enforcement on restores.
+                return m_object;
             }
             set
             {
@@ -202,6 +199,13 @@ namespace RalveLia
 
         private void ClearControls()
         {
+            // The rows of the last build are disposed, so their window handles go with them; the
+            // type enforcement box is kept for the next build.
+            foreach (Control c in m_controlList)
+            {
+                if (c != this && c != m_unboundCheckBox)
+                    c.Dispose();
+            }
             m_controlList.Clear();
             this.Controls.Clear();
             // Pending messages are processed so the removed controls are gone before the new rows
@@ -1258,6 +1262,14 @@ namespace RalveLia
             Button control = (Button)sender;
             Tag tag = (Tag)control.Tag;
             Array oArray = (Array)tag.Value;
+            // An array left empty grows from an empty one of its declared type: the loose type of
+            // a parameter, or the member's own type.
+            if (oArray == null)
+            {
+                Type arrayType = (tag.Instance == m_object && m_parameters != null) ?
+                    m_parameters.UnboundTypes[tag.Index] : tag.ElementType;
+                oArray = Array.CreateInstance(arrayType.GetElementType(), 0);
+            }
             // A new array one element longer is built because arrays cannot grow; the existing
             // items are copied to the front and a freshly initialized element goes last, so a
             // 3-item array becomes 4 with the new item at index 3.

@@ -79,8 +79,8 @@ namespace RalveLia
         /// </summary>
         private static void Initialize()
         {
-            // The localization failure text built here is never logged or shown, and startup goes
-            // on with the thread's current culture.
+            // A localization failure is logged once the log is open, and startup goes on with the
+            // thread's current culture.
             String exceptionMessage = String.Empty;
             try
             {
@@ -100,6 +100,8 @@ namespace RalveLia
             m_cultureInfo = Thread.CurrentThread.CurrentCulture;
             // Runs last, because its own failure path needs the resource manager set above.
             CreateTraceListener();
+            if (exceptionMessage.Length > 0)
+                LogMessage(exceptionMessage, Severity.Warning);
         }
 
         /// <summary>

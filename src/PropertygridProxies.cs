@@ -31,7 +31,9 @@ namespace RalveLia
         #region ctor
         internal ServicePropertyGridProxy(Service service)
         {
-            this.m_namespaces = service.Namespaces.ToString();
+            // The namespaces declared on the service element, as they stand in the WSDL.
+            this.m_namespaces = string.Join(" ", Array.ConvertAll(service.Namespaces.ToArray(),
+                ns => string.Format("xmlns{0}=\"{1}\"", ns.Name.Length == 0 ? string.Empty : ":" + ns.Name, ns.Namespace)));
 
             this.m_name = service.Name;
 

@@ -33,9 +33,11 @@ namespace RalveLia
         {
             get {
                 // Depends on tab order: index 0 is Form only while the form tab is shown. When
-                // UpdateTabs has removed it, index 0 is the formatted tab and this still reports
-                // Form.
-                switch (m_control.tabControl.SelectedIndex)
+                // UpdateTabs has removed it, the index is counted as if it were there.
+                int index = m_control.tabControl.SelectedIndex;
+                if (!m_control.tabControl.TabPages.Contains(m_control.formTab))
+                    index++;
+                switch (index)
                 {
                     case 0:
                         return TransactionEditMode.Form;
@@ -86,8 +88,9 @@ namespace RalveLia
             set
             {
                // The returned temp file name is kept so WebBrowser_Navigated can delete it once
-               // the page has loaded. A second set before navigation finishes overwrites the name
-               // of the first file.
+               // the page has loaded. A second set before navigation finishes deletes the first
+               // file, which no page shows any more.
+               MiscTools.DeleteTempFile(m_tempFileName1);
                m_tempFileName1 = MiscTools.SetBrowserText(value, Control.webBrowser);
             }
             get { return Control.webBrowser.DocumentText; }
@@ -201,8 +204,8 @@ namespace RalveLia
         {
             get 
             { 
-                // Must match SetRawText exactly: headers, one "\n", then the message. With headers
-                // "H" and message "M" the expected text is "H\nM".
+                // Must match SetRawText exactly: headers, one "\n", then the message. The headers
+                // given end with a line break, so headers "H\n" and message "M" give "H\n\nM".
                 string tt = string.Format("{0}\n{1}", m_notModifiedHeaders, 
                                                            m_notModifiedSoapMessage);
 
@@ -345,8 +348,8 @@ namespace RalveLia
         private void GetMessageFromRawText()
         {
             // The first blank line splits headers from body. index > 0 means text starting with a
-            // blank line is not split. SetRawText joins the two parts with a single "\n", so a
-            // blank line appears only if the headers end with "\n".
+            // blank line is not split. SetRawText ends the headers with a line break and adds a
+            // "\n", so the blank line is there whenever there are headers.
             int index = m_control.txtRaw.Text.IndexOf("\n\n");
             if (index > 0)
             {
@@ -368,7 +371,12 @@ namespace RalveLia
 
         private void SetRawText()
         {
-            m_control.txtRaw.Text = string.Format("{0}\n{1}", m_rawHeaders, m_rawSoapMessage);
+            // Headers without a last line break get one, so that a blank line always parts them
+            // from the message.
+            string headers = m_rawHeaders;
+            if (!string.IsNullOrEmpty(headers) && !headers.EndsWith("\n"))
+                headers += "\n";
+            m_control.txtRaw.Text = string.Format("{0}\n{1}", headers, m_rawSoapMessage);
         }
 
         private string ReplaceRNbyN(string str)

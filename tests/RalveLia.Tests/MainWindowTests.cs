@@ -44,20 +44,23 @@ namespace RalveLia.Tests
 
         /// <summary>
         /// The property grid reads the definitions element, also of a WSDL without an XML
-        /// declaration.
+        /// declaration, and shows the namespaces that a service declares.
         /// </summary>
         [Fact]
         public void ShowsTheDefinitionsOfAWsdlWithoutDeclaration()
         {
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "undeclared.wsdl");
             string wsdl = new WebClient().DownloadString(m_service.WsdlUri());
-            File.WriteAllText(file, wsdl.Substring(wsdl.IndexOf("<wsdl:definitions")));
+            File.WriteAllText(file, wsdl.Substring(wsdl.IndexOf("<wsdl:definitions"))
+                .Replace("<wsdl:service name=\"Calculator\">", "<wsdl:service name=\"Calculator\" xmlns:ext=\"urn:ext\">"));
             using (MainForm form = Open())
             {
                 form.Controller.LoadWsdl(file);
                 WSDLNamePropertyGridProxy definitions = (WSDLNamePropertyGridProxy)form.propertyGrid.SelectedObject;
                 Assert.Equal(new Uri(file).AbsoluteUri, definitions.FullPath);
                 Assert.Equal("http://ralvelia.test/calculator/", definitions.TargetNamespace);
+                form.treeView.SelectedNode = form.treeView.Nodes[0].Nodes[0];
+                Assert.Equal("xmlns:ext=\"urn:ext\"", ((ServicePropertyGridProxy)form.propertyGrid.SelectedObject).Namespaces);
             }
         }
 
@@ -179,6 +182,10 @@ namespace RalveLia.Tests
                 Assert.Contains("<a>2</a>", form.requestTabs.txtRaw.Text);
                 Assert.Contains("<b>3</b>", form.requestTabs.txtRaw.Text);
 
+                // With type enforcement off, the editor still hands back the values it edits.
+                form.requestTabs.objectEditor.m_unboundCheckBox.Checked = false;
+                Assert.Same(((ProxyMethodParameters)form.requestTabs.Controller.FormObject).Values, form.requestTabs.objectEditor.SelectedObject);
+
                 // An operation with a SOAP header gets the header editor.
                 form.treeView.SelectedNode = Operation(form, "ProcessItems");
                 Assert.False(form.requestTabs.soapHeaderMessageSplit.Panel1Collapsed);
@@ -266,6 +273,29 @@ namespace RalveLia.Tests
                 form.Controller.EditSelectedTransaction();
                 Assert.Same(add, form.treeView.SelectedNode);
                 Assert.Equal(new object[] { "2", "3" }, ((ProxyMethodParameters)form.requestTabs.Controller.FormObject).Values);
+            }
+        }
+
+        /// <summary>
+        /// Add gives an array that a transaction left empty its first item, with type enforcement
+        /// on.
+        /// </summary>
+        [Fact]
+        public void AddGivesAnArrayLeftEmptyItsFirstItem()
+        {
+            using (MainForm form = Open())
+            {
+                TreeNode processItems = Load(form, "ProcessItems");
+                form.treeView.SelectedNode = processItems;
+                ((ProxyMethodParameters)form.requestTabs.Controller.FormObject).Values[0] = null;
+                form.btnSendRequest.PerformClick();
+                WaitFor(() => processItems.Nodes.Count == 1);
+
+                form.Controller.EditSelectedTransaction();
+                Assert.True(form.requestTabs.objectEditor.m_unboundCheckBox.Checked);
+                form.requestTabs.objectEditor.Controls.OfType<TableLayoutPanel>().SelectMany(row => row.Controls.OfType<Button>())
+                    .Single(button => button.Text == Strings.btnAdd).PerformClick();
+                Assert.Single((Array)((ProxyMethodParameters)form.requestTabs.Controller.FormObject).Values[0]);
             }
         }
 

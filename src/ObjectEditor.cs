@@ -1268,7 +1268,9 @@ namespace RalveLia
             {
                 Type arrayType = (tag.Instance == m_object && m_parameters != null) ?
                     m_parameters.UnboundTypes[tag.Index] : tag.ElementType;
-                oArray = Array.CreateInstance(arrayType.GetElementType(), 0);
+                object emptyArray;
+                ObjectInitializer.Initialize(arrayType, out emptyArray);
+                oArray = (Array)emptyArray;
             }
             // A new array one element longer is built because arrays cannot grow; the existing
             // items are copied to the front and a freshly initialized element goes last, so a

@@ -5,14 +5,23 @@ namespace RalveLia.Tests
 {
     public class TabsTests
     {
+        /// <summary>
+        /// Shows a request editor's tabs on the form.
+        /// </summary>
+        private static Tabs ShowTabs(Form form)
+        {
+            Tabs tabs = new Tabs();
+            form.Controls.Add(tabs);
+            form.Show();
+            return tabs;
+        }
+
         [Fact]
         public void RawAndFormattedTextsRoundTripAndTellEdits()
         {
             using (Form form = new Form())
             {
-                Tabs tabs = new Tabs();
-                form.Controls.Add(tabs);
-                form.Show();
+                Tabs tabs = ShowTabs(form);
                 TabsControlController controller = tabs.Controller;
                 controller.Headers = "POST /x HTTP/1.1\r\nSOAPAction: \"a\"\r\n";
                 controller.SoapMessage = "<a><b>1</b></a>";
@@ -42,9 +51,7 @@ namespace RalveLia.Tests
         {
             using (Form form = new Form())
             {
-                Tabs tabs = new Tabs();
-                form.Controls.Add(tabs);
-                form.Show();
+                Tabs tabs = ShowTabs(form);
                 TabsControlController controller = tabs.Controller;
                 controller.Headers = "POST /x HTTP/1.1\r\n";
                 controller.SoapMessage = "<a><b>1</b></a>";
@@ -62,9 +69,7 @@ namespace RalveLia.Tests
         {
             using (Form form = new Form())
             {
-                Tabs tabs = new Tabs();
-                form.Controls.Add(tabs);
-                form.Show();
+                Tabs tabs = ShowTabs(form);
                 tabs.Controller.FormTabEnabled = false;
                 tabs.tabControl.SelectedTab = tabs.formattedTab;
                 Assert.Equal(TransactionEditMode.Formatted, tabs.Controller.TransactionEditMode);

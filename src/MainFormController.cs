@@ -862,7 +862,7 @@ namespace RalveLia
             
             // A WSDL with no services still loads, but a warning is shown.
             if (m_assembly.ServiceDescription.Services.Count == 0)
-                Program.ProcessExceptionByCode("EC00101", Severity.Warning);
+                Program.ProcessExceptionByCode(ErrorCodes.cInputParsingError, Severity.Warning);
 
             m_isFirstTimeLoad = false;
             m_wsdlLoadResult = true;
@@ -1183,7 +1183,7 @@ namespace RalveLia
                         }
                         catch (Exception)
                         {
-                            ShowError("EC00112", Severity.Error);
+                            ShowError(ErrorCodes.cBadRequestError, Severity.Error);
                             return;
                         }
 
@@ -1195,7 +1195,7 @@ namespace RalveLia
             }
             catch (UriIsNullException)
             {
-                ShowError("EC00115", Severity.Error);
+                ShowError(ErrorCodes.cBadUri, Severity.Error);
             }  
         }
 
@@ -1244,7 +1244,7 @@ namespace RalveLia
                 e.WebException.Status == WebExceptionStatus.ProtocolError)
             {
                 if (e.WebException.Response is HttpWebResponse && ((HttpWebResponse)e.WebException.Response).StatusCode == HttpStatusCode.NotFound)
-                    ShowError("EC00111", Severity.Error);
+                    ShowError(ErrorCodes.cCommunicationError, Severity.Error);
                 else if (e.WebException.Response is HttpWebResponse && ((HttpWebResponse)e.WebException.Response).StatusCode == HttpStatusCode.Unauthorized)
                 {
                     // A 401 from the service asks for SOAP request credentials, which are then
@@ -1253,9 +1253,9 @@ namespace RalveLia
                     return;
                 }
                 else if (e.WebException.Response is HttpWebResponse && ((HttpWebResponse)e.WebException.Response).StatusCode == HttpStatusCode.BadRequest)
-                    ShowError("EC00112", Severity.Error);
+                    ShowError(ErrorCodes.cBadRequestError, Severity.Error);
                 else
-                    ShowError("EC00111", Severity.Error);
+                    ShowError(ErrorCodes.cCommunicationError, Severity.Error);
             }
             else
             {
@@ -1266,9 +1266,9 @@ namespace RalveLia
                 // Any other transport failure is only a warning. A malformed SOAP reply is checked
                 // next, and only a reply with neither is stored as a transaction.
                 if (e.WebException != null && e.WebException.Status != WebExceptionStatus.Success)
-                    ShowError("EC00115", Severity.Warning);
+                    ShowError(ErrorCodes.cUnableToConnectToServerError, Severity.Warning);
                 else if (e.SoapExceptionStatus == SoapExceptionStatus.Malformed)
-                    ShowError("EC0030", Severity.Warning);
+                    ShowError(ErrorCodes.cMalformedSOAPResponse, Severity.Warning);
                 else
                 {
                     m_form.Invoke(addDelegate, e.Result, e.SoapExceptionStatus);
@@ -1631,33 +1631,33 @@ namespace RalveLia
                 }
 
                 if (ex.Status == WebExceptionStatus.Timeout)
-                    ShowWsdlError("EC00204", Severity.Error);
+                    ShowWsdlError(ErrorCodes.cCommunicationTimeoutExpired, Severity.Error);
                 else
-                    ShowWsdlError("EC00103", Severity.Warning, ex);
+                    ShowWsdlError(ErrorCodes.cInputHTTPError, Severity.Warning, ex);
                 
                 return false;
             }
             catch (InvalidOperationException ex)
             {
-                ShowWsdlError("EC00101", Severity.Warning, ex);
+                ShowWsdlError(ErrorCodes.cInputParsingError, Severity.Warning, ex);
 
                 return false;
             }
             catch (FileNotFoundException ex)
             {
-                ShowWsdlError("EC00102", Severity.Error, ex);
+                ShowWsdlError(ErrorCodes.cInputFileReadingError, Severity.Error, ex);
 
                 return false;
             }
             catch (FieldAccessException ex)
             {
-                ShowWsdlError("EC00102", Severity.Error, ex);
+                ShowWsdlError(ErrorCodes.cInputFileReadingError, Severity.Error, ex);
 
                 return false;
             }
             catch (UnauthorizedAccessException ex)
             {
-                ShowWsdlError("EC00102", Severity.Warning, ex);
+                ShowWsdlError(ErrorCodes.cInputFileReadingError, Severity.Warning, ex);
 
                 return false;
             }
@@ -1667,7 +1667,7 @@ namespace RalveLia
             }
             catch (Exception ex)
             {
-                ShowWsdlError("EC00101", Severity.Warning, ex);
+                ShowWsdlError(ErrorCodes.cInputParsingError, Severity.Warning, ex);
 
                 return false;
             }
@@ -1981,13 +1981,13 @@ namespace RalveLia
             }
             catch (UriFormatException)
             {
-                Program.ProcessExceptionByCode("EC00106", Severity.Warning);
+                Program.ProcessExceptionByCode(ErrorCodes.cInvalidUriFormat, Severity.Warning);
 
                 return false;
             }
             catch (Exception)
             {
-                Program.ProcessExceptionByCode("EC00101", Severity.Warning);
+                Program.ProcessExceptionByCode(ErrorCodes.cInputParsingError, Severity.Warning);
 
                 return false;
             }
@@ -2114,9 +2114,9 @@ namespace RalveLia
             catch (Exception ex)
             {
                 if (ex.InnerException.GetType().Equals(typeof(WebException)))
-                    Program.ProcessExceptionByCode("EC00103", Severity.Warning); 
+                    Program.ProcessExceptionByCode(ErrorCodes.cInputHTTPError, Severity.Warning); 
                 else
-                    Program.ProcessExceptionByCode("EC00101", Severity.Warning);
+                    Program.ProcessExceptionByCode(ErrorCodes.cInputParsingError, Severity.Warning);
                 
                 return false;
             }
@@ -2141,9 +2141,9 @@ namespace RalveLia
             catch (Exception ex)
             {
                 if (ex.GetType().Equals(typeof(FileNotFoundException)) || ex.GetType().Equals(typeof(UnauthorizedAccessException)))
-                    Program.ProcessExceptionByCode("EC00102", Severity.Warning); 
+                    Program.ProcessExceptionByCode(ErrorCodes.cInputFileReadingError, Severity.Warning); 
                 else
-                    Program.ProcessExceptionByCode("EC00101", Severity.Warning);
+                    Program.ProcessExceptionByCode(ErrorCodes.cInputParsingError, Severity.Warning);
                 
                 return false;
             }
@@ -2313,7 +2313,7 @@ namespace RalveLia
             catch (Exception)
             {
                 // Request done, but fault returned or no response returned.
-                Program.ProcessExceptionByCode("EC00113", Severity.Error);
+                Program.ProcessExceptionByCode(ErrorCodes.cAddTransactionError, Severity.Error);
             }
             
             // assigning variable.
@@ -2595,7 +2595,7 @@ namespace RalveLia
                 }
                 catch (Exception)
                 {
-                    Program.ProcessExceptionByCode("EC00107", Severity.Warning);
+                    Program.ProcessExceptionByCode(ErrorCodes.cOutputFileWriteError, Severity.Warning);
                 }
             }
         }

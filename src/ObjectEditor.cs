@@ -266,7 +266,7 @@ namespace RalveLia
             {
                 // Any failure while building is reported as a warning; the check box then stays
                 // disabled and IsControlCreated is not set.
-                Program.ProcessExceptionByCode("EC00114", Severity.Warning);
+                Program.ProcessExceptionByCode(ErrorCodes.cObjectEditorError, Severity.Warning);
             }
         }
 

@@ -42,7 +42,7 @@ namespace RalveLia
             CommandLineParameters commandLineParamters = new CommandLineParameters();
             // Check the parameters
             if (!commandLineParamters.ParseParametersString(args))                 
-                ProcessExceptionByCode("EC0060", Severity.Warning);
+                ProcessExceptionByCode(ErrorCodes.cCommandLineParametersError, Severity.Warning);
             
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -178,7 +178,7 @@ namespace RalveLia
             {
                 // Main form is not created yet, so this only reaches trace listeners; the file
                 // listener is not added.
-                ProcessExceptionByCode("EC00108", Severity.Error);
+                ProcessExceptionByCode(ErrorCodes.cLogFileError, Severity.Error);
             }
             
             // Without the file the program runs with no file log.

@@ -60,7 +60,7 @@ namespace RalveLia
             {
                 // Cancel first so the request stops before the warning dialog blocks.
                 CancelRequest();
-                Program.ProcessExceptionByCode("EC00105", Severity.Warning);                 
+                Program.ProcessExceptionByCode(ErrorCodes.cRequestTimeoutExpiredError, Severity.Warning);                 
             }
         }
 

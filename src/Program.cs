@@ -184,10 +184,10 @@ namespace RalveLia
             // Without the file the program runs with no file log.
             if (m_logFile != null)
             {
-                TextWriterTraceListener TxtTracelogger = new TextWriterTraceListener(m_logFile);
+                TextWriterTraceListener traceListener = new TextWriterTraceListener(m_logFile);
                 // Show current date/time with each message, but no PID and TID
-                TxtTracelogger.TraceOutputOptions = TraceOptions.DateTime;
-                Trace.Listeners.Add(TxtTracelogger);                
+                traceListener.TraceOutputOptions = TraceOptions.DateTime;
+                Trace.Listeners.Add(traceListener);                
             }
         }
 
@@ -280,13 +280,13 @@ namespace RalveLia
             return exceptionMessage;
         }
 
-        private static void LogMessage(string message, Severity isError)
+        private static void LogMessage(string message, Severity severity)
         {
-            LogMessage(message, isError, null);
+            LogMessage(message, severity, null);
         }
 
 
-        private static void LogMessage(string message, Severity isError, Exception e)
+        private static void LogMessage(string message, Severity severity, Exception e)
         {
             String exceptionMessage = message;
             if (e != null)
@@ -295,7 +295,7 @@ namespace RalveLia
             }
 
             // Other severities are written without a level prefix.
-            switch (isError)
+            switch (severity)
             {
                 case Severity.Warning:
                     Trace.TraceWarning(exceptionMessage);

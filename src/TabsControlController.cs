@@ -27,7 +27,7 @@ namespace RalveLia
         private bool m_formVisible;
         private string m_rawHeaders;
         private string m_rawSoapMessage; 
-        private string m_tempFileName1;
+        private string m_tempFileName;
 
         public TransactionEditMode TransactionEditMode
         {
@@ -90,8 +90,8 @@ namespace RalveLia
                // The returned temp file name is kept so WebBrowser_Navigated can delete it once
                // the page has loaded. A second set before navigation finishes deletes the first
                // file, which no page shows any more.
-               MiscTools.DeleteTempFile(m_tempFileName1);
-               m_tempFileName1 = MiscTools.SetBrowserText(value, Control.webBrowser);
+               MiscTools.DeleteTempFile(m_tempFileName);
+               m_tempFileName = MiscTools.SetBrowserText(value, Control.webBrowser);
             }
             get { return Control.webBrowser.DocumentText; }
         }
@@ -206,10 +206,10 @@ namespace RalveLia
             { 
                 // Must match SetRawText exactly: headers, one "\n", then the message. The headers
                 // given end with a line break, so headers "H\n" and message "M" give "H\n\nM".
-                string tt = string.Format("{0}\n{1}", m_notModifiedHeaders, 
+                string unmodifiedRawText = string.Format("{0}\n{1}", m_notModifiedHeaders, 
                                                            m_notModifiedSoapMessage);
 
-                if(tt.Equals(Control.txtRaw.Text))
+                if(unmodifiedRawText.Equals(Control.txtRaw.Text))
                     return false;
                 else return true;
             }
@@ -248,10 +248,10 @@ namespace RalveLia
             m_control.formattedControl.KeyPress +=new KeyPressEventHandler(txtFormatted_KeyPress);
             m_control.txtRaw.KeyDown +=new KeyEventHandler(txtRaw_KeyDown);
             m_control.formattedControl.KeyDown +=new KeyEventHandler(txtFormatted_KeyDown);
-            InitializeAtciveProSyntaxEditor();
+            InitializeActiproSyntaxEditor();
         }
 
-        private void InitializeAtciveProSyntaxEditor()
+        private void InitializeActiproSyntaxEditor()
         {
             m_control.formattedControl.IndentType = IndentType.Smart;
             m_control.formattedControl.WordWrap = WordWrapType.Word;
@@ -274,7 +274,7 @@ namespace RalveLia
 
         void WebBrowser_Navigated(object sender, WebBrowserNavigatedEventArgs e)
         {
-            MiscTools.DeleteTempFile(m_tempFileName1);
+            MiscTools.DeleteTempFile(m_tempFileName);
         }
 
         internal void ResetUnboundChanges()
@@ -288,12 +288,12 @@ namespace RalveLia
             // are left as they were.
             m_readOnly = false;
 
-            object temp = null;
-            object tempH = null;
+            object parametersClone = null;
+            object headersClone = null;
             // The editors work on clones, so edits do not change the stored transaction until it
             // is saved back.
-            ObjectInitializer.Clone(transaction.Parameters, out temp);
-            ObjectInitializer.Clone(transaction.Headers, out tempH);
+            ObjectInitializer.Clone(transaction.Parameters, out parametersClone);
+            ObjectInitializer.Clone(transaction.Headers, out headersClone);
             #region
             // Any other mode leaves the current tab selected.
             switch (transaction.TransactionEditMode)
@@ -313,8 +313,8 @@ namespace RalveLia
             Headers = transaction.HttpRequestHeaders;
             SoapMessage = transaction.SoapRequestMessage;
             BrowserText = transaction.SoapRequestMessage;
-            headers = (ProxyMethodHeaders)tempH;
-            return (ProxyMethodParameters)temp;
+            headers = (ProxyMethodHeaders)headersClone;
+            return (ProxyMethodParameters)parametersClone;
             #endregion
         }
 

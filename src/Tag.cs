@@ -25,7 +25,7 @@ namespace RalveLia
 		//In SOAP terms, Tag represents the 'current field'
 		//and ParentTag represents the 'parent field' (which is a class, having a 
 		//field, which is being represented by the current will always represent a primitive)
-		private Tag m_tag;
+		private Tag m_parentTag;
 		
 		private System.Type m_elementType;
 		
@@ -75,7 +75,7 @@ namespace RalveLia
 		/// </summary>
 		public Tag ParentTag
 		{
-			get{return m_tag;}
+			get{return m_parentTag;}
 		}
 		
 		/// <summary>
@@ -99,9 +99,9 @@ namespace RalveLia
 			m_value = value;
 		}
 		/// <summary>
-		/// Used for array items: instance is the array, index the slot, and tag the owning parent.
+		/// Used for array items: instance is the array, index the slot, parentTag the owning parent.
 		/// </summary>
-		public Tag(Tag tag, object instance, object value, int index, System.Type elementType)
+		public Tag(Tag parentTag, object instance, object value, int index, System.Type elementType)
 		{
 			//SetValue() implementation of each of the following cases are different
 			//which is evident from their constructors
@@ -109,7 +109,7 @@ namespace RalveLia
 			m_instance = instance;
 			m_value = value;
 			m_index = index;
-			m_tag = tag;
+			m_parentTag = parentTag;
 			m_elementType = elementType;
 		}
 		

@@ -24,11 +24,11 @@ namespace RalveLia
         /// Indices into the image strip loaded from MainForm's resources. They must match the image
         /// order in that strip.
         /// </summary>
-        private const int cWSDLNodeImageKey                 = 8;
-        private const int cServiceNodeImageKey              = 9;
-        private const int cPortNodeImageKey                 = 10;
-        private const int cOperationNodeImageKey            = 11;
-        private const int cTransactionNodeImageKey          = 12;
+        private const int cWSDLNodeImageIndex               = 8;
+        private const int cServiceNodeImageIndex            = 9;
+        private const int cPortNodeImageIndex               = 10;
+        private const int cOperationNodeImageIndex          = 11;
+        private const int cTransactionNodeImageIndex        = 12;
         
         private TreeView                                    m_treeView                      = null;
         private System.Uri                                  m_wsdlUri                       = null;
@@ -74,14 +74,13 @@ namespace RalveLia
             // the parent is the port itself.
             get
             {
-                NodeTag tag = null;
-                tag = (NodeTag)this.ClickedNode.Parent.Tag;
-                if (tag.Type == ElementType.Operation)
+                NodeTag parentTag = (NodeTag)this.ClickedNode.Parent.Tag;
+                if (parentTag.Type == ElementType.Operation)
                 {
-                    NodeTag tag2 = (NodeTag)this.ClickedNode.Parent.Parent.Tag;
-                    return (string)tag2.Object;
+                    NodeTag portTag = (NodeTag)this.ClickedNode.Parent.Parent.Tag;
+                    return (string)portTag.Object;
                 }
-                return (string)tag.Object;
+                return (string)parentTag.Object;
             }
         }
 
@@ -112,31 +111,31 @@ namespace RalveLia
 
         /// <summary>
         /// Accepts an operation node or one of its transaction nodes; any other node leaves
-        /// selectedNode null and fails. CreateTree must have run first, because m_form supplies the
-        /// context menu. The binding comes from CurrentMethodBindingType, so the selected node must
-        /// sit under the same port as node.
+        /// operationNode null and fails. CreateTree must have run first, because m_form supplies
+        /// the context menu. The binding comes from CurrentMethodBindingType, so the selected node
+        /// must sit under the same port as node.
         /// </summary>
         internal Transaction AddTransaction(string operationName, TransactionEditMode transactionEditMode, TreeNode node)
         {
-            NodeTag parentTag = (NodeTag)node.Tag;
-            TreeNode selectedNode = null;
+            NodeTag nodeTag = (NodeTag)node.Tag;
+            TreeNode operationNode = null;
             
-            if ((parentTag).Type == ElementType.Operation)
-                selectedNode = node;
-            else if ((parentTag).Type == ElementType.Transaction)
-                selectedNode = node.Parent;
+            if (nodeTag.Type == ElementType.Operation)
+                operationNode = node;
+            else if (nodeTag.Type == ElementType.Transaction)
+                operationNode = node.Parent;
 
-            Operation operation = (Operation)((NodeTag)selectedNode.Tag).Object;
+            Operation operation = (Operation)((NodeTag)operationNode.Tag).Object;
             Transaction transaction = MainFormController.TransactionHistory.Add(
-                operation, CurrentMethodBindingType, m_wsdlUri, GetServiceName(selectedNode), transactionEditMode);
-            TreeNode transactionNode = selectedNode.Nodes.Add(String.Format("{0}{1}", Strings.txtTransaction, transaction.ID));
-            selectedNode.NodeFont = new Font(FontFamily.GenericSansSerif.Name, 8, FontStyle.Bold);
+                operation, CurrentMethodBindingType, m_wsdlUri, GetServiceName(operationNode), transactionEditMode);
+            TreeNode transactionNode = operationNode.Nodes.Add(String.Format("{0}{1}", Strings.txtTransaction, transaction.ID));
+            operationNode.NodeFont = new Font(FontFamily.GenericSansSerif.Name, 8, FontStyle.Bold);
             // Count is read after the add, so a third transaction turns "GetQuote" into
             // "GetQuote[3]". The bold font marks operations that hold transactions.
-            selectedNode.Text = String.Format("{0}[{1}]",operationName,selectedNode.Nodes.Count);
+            operationNode.Text = String.Format("{0}[{1}]",operationName,operationNode.Nodes.Count);
             transactionNode.Tag = new NodeTag(ElementType.Transaction, transaction);
-            transactionNode.ImageIndex = cTransactionNodeImageKey;
-            transactionNode.SelectedImageIndex = cTransactionNodeImageKey;
+            transactionNode.ImageIndex = cTransactionNodeImageIndex;
+            transactionNode.SelectedImageIndex = cTransactionNodeImageIndex;
             transactionNode.ContextMenuStrip = m_form.transactionContextMenu;
             // Moves ClickedNode to the new transaction.
             SelectedNode = transactionNode;  //select the newly added node
@@ -289,15 +288,15 @@ namespace RalveLia
 
             // Shows only the last URI segment: the path "/svc/Quote.asmx" gives "Quote.asmx". The
             // query string is not part of Segments.
-            TreeNode wsdlName = m_treeView.Nodes.Add(wsdlUri.Segments[wsdlUri.Segments.Length - 1]); //display only the total file name (without whole path)
-            wsdlName.ImageIndex = cWSDLNodeImageKey;
-            wsdlName.SelectedImageIndex = cWSDLNodeImageKey;
+            TreeNode wsdlNode = m_treeView.Nodes.Add(wsdlUri.Segments[wsdlUri.Segments.Length - 1]); //display only the total file name (without whole path)
+            wsdlNode.ImageIndex = cWSDLNodeImageIndex;
+            wsdlNode.SelectedImageIndex = cWSDLNodeImageIndex;
             // A placeholder object keeps the root tag's Object non-null.
-            wsdlName.Tag = new NodeTag(ElementType.WSDLName, new object());
+            wsdlNode.Tag = new NodeTag(ElementType.WSDLName, new object());
 
-            CreateServices(wsdlName);
+            CreateServices(wsdlNode);
 
-            m_treeView.SelectedNode = wsdlName;
+            m_treeView.SelectedNode = wsdlNode;
             m_treeView.ExpandAll();
         }
 
@@ -334,10 +333,9 @@ namespace RalveLia
             foreach (System.Web.Services.Description.Service service in m_serviceDescription.Services)
             {
                 TreeNode node = parentNode.Nodes.Add(service.Name);
-                NodeTag t = new NodeTag(ElementType.Service, service);
-                node.Tag = t;
-                node.ImageIndex = cServiceNodeImageKey;
-                node.SelectedImageIndex = cServiceNodeImageKey;
+                node.Tag = new NodeTag(ElementType.Service, service);
+                node.ImageIndex = cServiceNodeImageIndex;
+                node.SelectedImageIndex = cServiceNodeImageIndex;
                 CreatePorts(node, service);
             }
         }
@@ -353,13 +351,11 @@ namespace RalveLia
                 {
                     PortType portType = GetPortType(port);
                     TreeNode portNode = serviceNode.Nodes.Add(port.Name);
-                    portNode.ImageIndex = cPortNodeImageKey;
-                    portNode.SelectedImageIndex = cPortNodeImageKey;
-                    NodeTag t = null;
+                    portNode.ImageIndex = cPortNodeImageIndex;
+                    portNode.SelectedImageIndex = cPortNodeImageIndex;
                     // The binding name, not the port name, is what CurrentMethodBindingType and
                     // OnAfterSelect read back.
-                    t = new NodeTag(ElementType.Port, binding.Name);
-                    portNode.Tag = t;
+                    portNode.Tag = new NodeTag(ElementType.Port, binding.Name);
                     CreateOperations(portNode, portType);
                 }
 
@@ -420,15 +416,14 @@ namespace RalveLia
         {
             foreach (Operation operation in portType.Operations)
             {
-                NodeTag tag = null;
                 // This constructor always makes an Operation tag. Parameters and headers start
                 // null until SetOperationData and SetOperationHeaders fill them.
-                tag = new NodeTag(operation, null,null);
-                TreeNode mn = portNode.Nodes.Add(operation.Name);
-                mn.ImageIndex = cOperationNodeImageKey;
-                mn.SelectedImageIndex = cOperationNodeImageKey;
-                mn.ContextMenuStrip = m_form.operationContextMenu;
-                mn.Tag = tag;
+                NodeTag tag = new NodeTag(operation, null,null);
+                TreeNode operationNode = portNode.Nodes.Add(operation.Name);
+                operationNode.ImageIndex = cOperationNodeImageIndex;
+                operationNode.SelectedImageIndex = cOperationNodeImageIndex;
+                operationNode.ContextMenuStrip = m_form.operationContextMenu;
+                operationNode.Tag = tag;
             }
         }
 

@@ -18,7 +18,7 @@ namespace RalveLia
     {
         #region Constants
 
-        private const string cDefaultEnumValue = "value__";
+        private const string cEnumValueFieldName = "value__";
         private const string cXmlDateFormat = "yyyy-MM-dd";
         private static readonly decimal cDefaultDecimal = new decimal(0.00000);
         private const bool cDefaultBoolValue = false;
@@ -155,7 +155,7 @@ namespace RalveLia
                 m_parameters = value;
                 // The parameter values array becomes the edited object, so each edit writes
                 // straight into the values that will be sent.
-                this.SelectedObject = (object[])m_parameters.Values;
+                this.SelectedObject = m_parameters.Values;
             }
         }
 
@@ -176,7 +176,7 @@ namespace RalveLia
             // CheckedChanged, because Mono raises CheckStateChanged only for clicks, not when
             // Checked is set by code.
             m_unboundCheckBox.CheckedChanged +=
-                new EventHandler(UnboundDataEditCheckBox_CheckStateChanged);
+                new EventHandler(UnboundDataEditCheckBox_CheckedChanged);
         }
 
         #endregion
@@ -301,14 +301,14 @@ namespace RalveLia
         {
             for (int i = 0; i < m_parameters.Names.Length; i++)
             {
-                Tag tag = new Tag(((object[])m_parameters.Values)[i]);
+                Tag tag = new Tag(m_parameters.Values[i]);
                 // Request parameters use the loose types unless enforcement is on, in which case
                 // the real types are used.
                 Type type = m_parameters.UnboundTypes[i];
                 if (m_unboundCheckBox.Checked)
                     type = m_parameters.RealTypes[i];
-                Tag parametersTag = new Tag(tag, (object[])m_parameters.Values, ((object[])m_parameters.Values)[i], i, type);
-                CreateControls(m_parameters.Names[i], parametersTag, type, ((object[])m_parameters.Values)[i], 0, false);
+                Tag parametersTag = new Tag(tag, m_parameters.Values, m_parameters.Values[i], i, type);
+                CreateControls(m_parameters.Names[i], parametersTag, type, m_parameters.Values[i], 0, false);
             }
         }
 
@@ -417,7 +417,7 @@ namespace RalveLia
             {
                 // value__ is the hidden instance field that holds an enum's underlying value, so
                 // it is left out of the choices.
-                if (infos[i].Name.Equals(cDefaultEnumValue))
+                if (infos[i].Name.Equals(cEnumValueFieldName))
                     continue;
 
                 // Passing o to GetValue is ignored for the static enum members, so each item is
@@ -606,9 +606,8 @@ namespace RalveLia
             for (int i = 0; i < a.Length; i++)
             {
                 object o1 = a.GetValue(i);
-                string s = string.Empty;
                 Tag t = new Tag(tag, o, o1, i, elementType);
-                CreateControls(s, t, elementType, o1,
+                CreateControls(string.Empty, t, elementType, o1,
                     level + 1, true);
             }
         }
@@ -957,7 +956,7 @@ namespace RalveLia
             }
             catch (Exception)
             {
-                c.Value = new decimal(0);
+                c.Value = cDefaultDecimal;
             }
 
             if (m_isEditable)
@@ -1114,7 +1113,7 @@ namespace RalveLia
             m_controlList.Add(c);
         }
 
-        private void UnboundDataEditCheckBox_CheckStateChanged(object sender, EventArgs e)
+        private void UnboundDataEditCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if (!this.m_isEditable) return;
             SetDirty();
@@ -1191,7 +1190,6 @@ namespace RalveLia
                 // Checking again stores a fresh default instance of the member's element type, so
                 // the control re-enables with a usable value rather than null.
                 ObjectInitializer.Initialize(tag.Tag.ElementType, out o);                
-                Type t = tag.Tag.ElementType;
                 tag.Tag.Value = o;
                 tag.Tag.SetValue(ref m_object, o);
                 tag.Control.Enabled = true;

@@ -294,7 +294,7 @@ namespace RalveLia
         /// <summary>
         /// The thread that loads the WSDL.
         /// </summary>
-        private Thread thread;
+        private Thread m_wsdlLoadThread;
 
         /// <summary>
         /// equals to m_wsdl.
@@ -376,7 +376,6 @@ namespace RalveLia
 
             // filling the WSDL URL combo box with values from the history.
             string[] sHistory = Settings.Default.WSDLFileHistory.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-            int nHistory = sHistory.Length;
 
             m_form.wsdlComboBox.Items.AddRange(sHistory);
             // creating the transaction history.
@@ -663,7 +662,7 @@ namespace RalveLia
             // leaves the current culture in place.
             if (m_culture != string.Empty && m_culture != null)
             {
-                CultureInfo newCI = new CultureInfo(m_culture.ToString());
+                CultureInfo newCI = new CultureInfo(m_culture);
 
                 if (!newCI.IsNeutralCulture)
                 {
@@ -807,11 +806,11 @@ namespace RalveLia
         private void Controller_CancelRequestEvent(object sender, EventArgs e)
         {
             // if the thread is running, them perform this actions.
-            if (thread.IsAlive)
+            if (m_wsdlLoadThread.IsAlive)
             {
                 // A thread that is still loading is aborted, also while it waits for the network
                 // (Mono reports that wait as WaitSleepJoin, not Running). A finished thread is left.
-                thread.Abort();
+                m_wsdlLoadThread.Abort();
                 // Puts back the WSDL text from before the aborted load, so the discard-changes
                 // prompts still reflect the last document that finished loading.
                 m_wsdl = m_oldWsdl;
@@ -929,21 +928,20 @@ namespace RalveLia
                         }));
                 });
             
-            ThreadStart ts = new ThreadStart(callMethod);
-            thread = new Thread(ts);
-            thread.Start();
+            m_wsdlLoadThread = new Thread(new ThreadStart(callMethod));
+            m_wsdlLoadThread.Start();
         }
 
         /// <summary>
         /// Gets (a name attribute) and (bind name space attributes)
         /// of the 'definitions' node.
         /// </summary>
-        /// <param name="wsdlFile">The WSDL file.</param>
+        /// <param name="wsdl">The WSDL text.</param>
         /// <param name="wsdlUri">The WSDL URI.</param>
-        private void GetDefinitionsNodeAttributes(string wsdlFile, Uri wsdlUri)
+        private void GetDefinitionsNodeAttributes(string wsdl, Uri wsdlUri)
         {
             XmlDocument doc = new XmlDocument();
-            doc.LoadXml(wsdlFile);
+            doc.LoadXml(wsdl);
 
             // Only the attributes of the 'definitions' element, the document element, are read.
             // A document without it leaves the property grid proxy unchanged.
@@ -1279,9 +1277,9 @@ namespace RalveLia
         /// <summary>
         /// Shows the specified error.
         /// </summary>
-        /// <param name="p">The error friendly string.</param>
+        /// <param name="errorCode">The error code.</param>
         /// <param name="severity">The error severity.</param>
-        private void ShowError(string p, Severity severity)
+        private void ShowError(string errorCode, Severity severity)
         {
             // Cancels through the progress dialog's controller on the form's thread before the
             // error is reported.
@@ -1290,7 +1288,7 @@ namespace RalveLia
                     m_requestProcessDialog.Controller.CancelRequest();
                 })); 
 
-            Program.ProcessExceptionByCode(p, severity);
+            Program.ProcessExceptionByCode(errorCode, severity);
         }
 
         /// <summary>
@@ -1545,7 +1543,7 @@ namespace RalveLia
                 m_proxyMethod.InvokeFinished += new EventHandler<ProxyMethodInvokeFinishedArgs>(ProxyMethod_InvokeFinished);
             
             m_proxyMethod.WebProxy = m_webProxy;
-            m_proxyMethod.Timeout = (int)m_communicationConfiguration.TimeoutMilliSeconds;
+            m_proxyMethod.Timeout = m_communicationConfiguration.TimeoutMilliSeconds;
 
             // With platform authentication on, the WSDL credentials are used when the request
             // shares its configuration. Otherwise the request's own credentials are used.
@@ -1678,20 +1676,20 @@ namespace RalveLia
         /// <summary>
         /// Shows the specified error.
         /// </summary>
-        /// <param name="p">The error code.</param>
+        /// <param name="errorCode">The error code.</param>
         /// <param name="severity">The error severity.</param>
-        private void ShowWsdlError(string p, Severity severity)
+        private void ShowWsdlError(string errorCode, Severity severity)
         {
-            ShowWsdlError(p, severity, null);
+            ShowWsdlError(errorCode, severity, null);
         }
 
         /// <summary>
         /// Shows the error.
         /// </summary>
-        /// <param name="p">error code</param>
+        /// <param name="errorCode">The error code.</param>
         /// <param name="severity">The error severity.</param>
         /// <param name="e">The exception.</param>
-        private void ShowWsdlError(string p, Severity severity, Exception e)
+        private void ShowWsdlError(string errorCode, Severity severity, Exception e)
         {
             // The load dialog belongs to the form's thread, so it is closed there before the error
             // is reported.
@@ -1700,7 +1698,7 @@ namespace RalveLia
                     CloseWsdlLoadDialog();
                 })); 
 
-            Program.ProcessExceptionByCode(p, severity, e);
+            Program.ProcessExceptionByCode(errorCode, severity, e);
         }
 
         /// <summary>
@@ -1902,7 +1900,7 @@ namespace RalveLia
             // Only the UseIE setting turns this on. Custom and NoProxy rely on WebProxy alone.
             m_proxyBuilder.IsUseIESettings = m_communicationConfiguration.ProxySettings == ProxySettings.UseIE;
             m_proxyBuilder.WebProxy = m_webProxy;
-            m_proxyBuilder.Timeout = (int)m_communicationConfiguration.TimeoutMilliSeconds;
+            m_proxyBuilder.Timeout = m_communicationConfiguration.TimeoutMilliSeconds;
 
             if (m_wsdlConfiguration.IsUsePlatformAuthentication)
                 m_proxyBuilder.WsdlCredentials = m_wsdlConfiguration.NetworkCredential;
@@ -2028,8 +2026,7 @@ namespace RalveLia
             // Updating the settings if there are the proxy parameters entered in the command line.
             if (m_commandLineParameters.IsUseProxy)
             {
-                // The port is cast to int for the WebProxy constructor.
-                m_webProxy = new WebProxy(m_commandLineParameters.HttpProxy, (int)m_commandLineParameters.HttpProxyPort);
+                m_webProxy = new WebProxy(m_commandLineParameters.HttpProxy, m_commandLineParameters.HttpProxyPort);
                 // Also replaces the process-wide default proxy, so every WebRequest without its
                 // own proxy uses it.
                 WebRequest.DefaultWebProxy = m_webProxy;
@@ -2066,7 +2063,7 @@ namespace RalveLia
             if (m_communicationConfiguration.ProxySettings == ProxySettings.Custom)
             {
                 m_webProxy = new WebProxy(m_communicationConfiguration.ProxyAddress,
-                    (int)m_communicationConfiguration.ProxyPort);
+                    m_communicationConfiguration.ProxyPort);
                 
                 WebRequest.DefaultWebProxy = m_webProxy;
 
